@@ -353,7 +353,7 @@ namespace BLL
             DAL.ClsGy_Department_View omodel = new DAL.ClsGy_Department_View();
             if (omodel.RefreshView())
             {
-                txt.Text = omodel.oModel.HName;
+                txt.Text = omodel.oModel.HNumber;
                 txt.Tag = omodel.oModel.HItemID.ToString();
             }
             else
@@ -1331,7 +1331,7 @@ namespace BLL
         public static void SetGridByStockPlaceByWh(DataGridView grdMain, int i, int HWhIDCol, int HStockPlaceIDCol, int HStockPlaceNumberCol, int HStockPlaceNameCol)
         {
             DAL.ClsGy_StockPlace_View omodel = new DAL.ClsGy_StockPlace_View();
-            if (omodel.RefreshView())
+            if (omodel.RefreshViewByWh(Pub_Class.ClsPub.isLong(grdMain.Rows[i].Cells[HWhIDCol].Value)))
             {
                 if (omodel.GetInfoByID(omodel.oModel.HItemID))
                 {

@@ -1,0 +1,10 @@
+namespace Model
+{
+    /// <summary>
+    /// 货位
+    /// </summary>
+    public class ClsGy_StockPlace_Model : ClsGy_Base_Model
+    {
+        public long HSPGroupID;
+    }
+}
