@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 
 namespace Pub_Class
 {
@@ -36,6 +38,30 @@ namespace Pub_Class
         /// 最近一次执行的返回信息
         /// </summary>
         public static string sExeReturnInfo = "";
+
+        /// <summary>
+        /// 当前登录用户
+        /// </summary>
+        public static string CurUserName = "";
+
+        /// <summary>
+        /// 取某单据类型的下一个内码(不在调用者的事务中)；失败返回 0，错误信息在 sErr
+        /// </summary>
+        public static long CreateBillID(string sBillType, ref string sErr)
+        {
+            DataSet ds = new ClsSqlHelper().RunProcReturn("exec h_p_Xt_CreateBillID @HBillType", "Xt_BillID", ref sErr,
+                new SqlParameter("@HBillType", sBillType));
+            return ds == null ? 0 : isLong(ds.Tables[0].Rows[0][0]);
+        }
+
+        /// <summary>
+        /// 服务器当前时间(yyyy-MM-dd HH:mm:ss)
+        /// </summary>
+        public static string GetServerDate(int iType)
+        {
+            DataSet ds = new ClsSqlHelper().RunProcReturn("select getdate()", "Date");
+            return Convert.ToDateTime(ds.Tables[0].Rows[0][0]).ToString("yyyy-MM-dd HH:mm:ss");
+        }
 
         public static string isStrNull(object sValue)
         {

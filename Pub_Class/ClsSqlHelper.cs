@@ -26,9 +26,10 @@ namespace Pub_Class
         /// <summary>
         /// 生成命令：事务中用事务的连接，否则打开一个新连接
         /// </summary>
-        private SqlCommand GetCommand(string sSQL)
+        private SqlCommand GetCommand(string sSQL, params SqlParameter[] oParams)
         {
             SqlCommand oCmd = new SqlCommand(sSQL);
+            oCmd.Parameters.AddRange(oParams);
             oCmd.CommandTimeout = 0;
             if (oTran != null)
             {
@@ -52,11 +53,11 @@ namespace Pub_Class
         }
 
         /// <summary>
-        /// 执行语句，失败时抛出异常
+        /// 执行语句(可带参数)，失败时抛出异常
         /// </summary>
-        public bool RunProc(string sSQL)
+        public bool RunProc(string sSQL, params SqlParameter[] oParams)
         {
-            SqlCommand oCmd = GetCommand(sSQL);
+            SqlCommand oCmd = GetCommand(sSQL, oParams);
             try
             {
                 oCmd.ExecuteNonQuery();
@@ -93,14 +94,14 @@ namespace Pub_Class
         }
 
         /// <summary>
-        /// 返回数据集，失败时返回 null，错误信息在 sReturn
+        /// 返回数据集(可带参数)，失败时返回 null，错误信息在 sReturn
         /// </summary>
-        public DataSet RunProcReturn(string sSQL, string sTableName, ref string sReturn)
+        public DataSet RunProcReturn(string sSQL, string sTableName, ref string sReturn, params SqlParameter[] oParams)
         {
             SqlCommand oCmd = null;
             try
             {
-                oCmd = GetCommand(sSQL);
+                oCmd = GetCommand(sSQL, oParams);
                 DataSet ds = new DataSet();
                 new SqlDataAdapter(oCmd).Fill(ds, sTableName);
                 return ds;

@@ -322,8 +322,13 @@ namespace  BLL
                 bImgData = (byte[])oRead[sFieldName];
 
             }
+            if (bImgData == null)
+            {
+                oRead.Close();
+                return false;
+            }
             FileInfo myFile = new FileInfo(sFileName);
-            FileStream stream = myFile.OpenWrite();
+            FileStream stream = myFile.Create();
             stream.Write(bImgData, 0, bImgData.Length);
             stream.Close();
             oRead.Close();
@@ -344,8 +349,13 @@ namespace  BLL
                 bImgData = (byte[])oRead[sFieldName];
 
             }
+            if (bImgData == null)
+            {
+                oRead.Close();
+                return false;
+            }
             FileInfo myFile = new FileInfo(sFileName);
-            FileStream stream = myFile.OpenWrite();
+            FileStream stream = myFile.Create();
             stream.Write(bImgData, 0, bImgData.Length);
             stream.Close();
             oRead.Close();
@@ -366,8 +376,13 @@ namespace  BLL
                 bImgData = (byte[])oRead[sFieldName];
 
             }
+            if (bImgData == null)
+            {
+                oRead.Close();
+                return false;
+            }
             FileInfo myFile = new FileInfo(sFileName);
-            FileStream stream = myFile.OpenWrite();
+            FileStream stream = myFile.Create();
             stream.Write(bImgData, 0, bImgData.Length);
             stream.Close();
             oRead.Close();
@@ -387,8 +402,13 @@ namespace  BLL
             {
                 bImgData = (byte[])oRead[sFieldName];
             }
+            if (bImgData == null)
+            {
+                oRead.Close();
+                return false;
+            }
             FileInfo myFile = new FileInfo(sFileName);
-            FileStream stream = myFile.OpenWrite();
+            FileStream stream = myFile.Create();
             stream.Write(bImgData, 0, bImgData.Length);
             stream.Close();
             oRead.Close();
@@ -410,8 +430,13 @@ namespace  BLL
                 bImgData = (byte[])oRead[sFieldName];
 
             }
+            if (bImgData == null)
+            {
+                oRead.Close();
+                return false;
+            }
             FileInfo myFile = new FileInfo(sFileName);
-            FileStream stream = myFile.OpenWrite();
+            FileStream stream = myFile.Create();
             stream.Write(bImgData, 0, bImgData.Length);
             stream.Close();
             oRead.Close();
