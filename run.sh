@@ -43,6 +43,9 @@ test)
     echo "$((TOTAL - FAILED - SKIPPED)) passed, $((FAILED + ERRORS)) failed"
     [ "$FAILED" = 0 ] && [ "$ERRORS" = 0 ]
     ;;
+example)
+    mono example/bin/Debug/net48/Example.exe "${2:-Xt_SystemParameter}"
+    ;;
 *)
     echo "usage: bash run.sh test | example [Screen]"; exit 2
     ;;

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
 
 namespace Pub_Class
 {
@@ -63,6 +66,68 @@ namespace Pub_Class
             string s = isStrNull(sValue).Trim();
             bool b;
             return bool.TryParse(s, out b) ? b : isDoule(s) != 0;
+        }
+
+        /// <summary>
+        /// 列宽文件：程序目录下 窗体名_表格名.grd，每行 列名、宽度、显示顺序、是否显示
+        /// </summary>
+        private static string GridViewFile(DataGridView grd, string sFormName, string sPath)
+        {
+            return Path.Combine(sPath, sFormName + "_" + grd.Name + ".grd");
+        }
+
+        /// <summary>
+        /// 按保存的列宽文件恢复表格各列
+        /// </summary>
+        public static void GetGridView(DataGridView grd, string sFormName, string sPath)
+        {
+            string sFile = GridViewFile(grd, sFormName, sPath);
+            if (!File.Exists(sFile))
+            {
+                return;
+            }
+            foreach (string sLine in File.ReadAllLines(sFile))
+            {
+                string[] s = sLine.Split('\t');
+                if (s.Length == 4 && grd.Columns.Contains(s[0]))
+                {
+                    DataGridViewColumn oCol = grd.Columns[s[0]];
+                    oCol.Width = (int)isLong(s[1]);
+                    oCol.DisplayIndex = Math.Min((int)isLong(s[2]), grd.Columns.Count - 1);
+                    oCol.Visible = isBool(s[3]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 把表格各列的宽度、顺序、是否显示存入列宽文件
+        /// </summary>
+        public static void SaveGridView(DataGridView grd, string sFormName, string sPath)
+        {
+            DataGridViewColumn[] aCol = new DataGridViewColumn[grd.Columns.Count];
+            foreach (DataGridViewColumn oCol in grd.Columns)
+            {
+                aCol[oCol.DisplayIndex] = oCol;
+            }
+            List<string> oLines = new List<string>();
+            foreach (DataGridViewColumn oCol in aCol)
+            {
+                oLines.Add(oCol.Name + "\t" + oCol.Width + "\t" + oCol.DisplayIndex + "\t" + oCol.Visible);
+            }
+            File.WriteAllLines(GridViewFile(grd, sFormName, sPath), oLines.ToArray());
+        }
+
+        /// <summary>
+        /// 表格各列恢复默认的宽度和顺序，全部显示
+        /// </summary>
+        public static void DefaultGridView(DataGridView grd)
+        {
+            foreach (DataGridViewColumn oCol in grd.Columns)
+            {
+                oCol.Width = 100;
+                oCol.DisplayIndex = oCol.Index;
+                oCol.Visible = true;
+            }
         }
     }
 }

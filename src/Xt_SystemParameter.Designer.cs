@@ -440,7 +440,7 @@ namespace BLL
             this.chkHReadonly.Name = "chkHReadonly";
             this.chkHReadonly.Size = new System.Drawing.Size(104, 19);
             this.chkHReadonly.TabIndex = 24;
-            this.chkHReadonly.Text = "是否可编辑";
+            this.chkHReadonly.Text = "是否只读";
             this.chkHReadonly.UseVisualStyleBackColor = true;
             // 
             // txtHExplanation

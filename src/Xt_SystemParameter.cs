@@ -36,7 +36,7 @@ namespace BLL
         /// </summary>
         ClsXt_SystemParameterHlp oXtSParameterHlp = new ClsXt_SystemParameterHlp();
         TreeNode CurNode = new TreeNode();
-        DBUtility.ClsPub oPub = new DBUtility.ClsPub();
+        Pub_Class.ClsPub oPub = new Pub_Class.ClsPub();
         int HItemIDCol, HNumberCol;
         /// <summary>
         /// Holds the current query condition; Display reads its SqlStr, so an instance must exist
@@ -248,7 +248,7 @@ namespace BLL
                 stTab.TabPages.Remove(tabPage1);
                 stTab.TabPages.Remove(tabPage2);
                 stTab.TabPages.Add(tabPage2);
-                stTab.TabPages[0].Hide();
+                stTab.TabPages[0].Show();
                 // The grid is disabled while editing, so the current row that Init read stays the
                 // one being edited.
                 grdMain.Enabled = false;
@@ -489,16 +489,17 @@ namespace BLL
             // one level of parameter nodes.
             LoadTree();
             // An empty condition lists every row of the view; otherwise the condition form's SQL
-            // is used as given with the ordering appended, so SqlStr must be a full select that
-            // accepts a trailing order by.
+            // is used as given with the ordering appended, so SqlStr must be a full select with a
+            // where clause that accepts a trailing order by. The tree node's condition (sCondition,
+            // " and ...") narrows either list.
             if (frmCondition.SqlStr.Trim().Length == 0)
             {
-                sGW = "";
-                sSql = "Select * from h_v_Xt_SystemParameterList order by HItemID";
+                sGW = sCondition;
+                sSql = "Select * from h_v_Xt_SystemParameterList where 1=1" + sGW + " order by HItemID";
             }
             else
             {
-                sGW = "";
+                sGW = sCondition;
                 sSql = frmCondition.SqlStr +sGW+" order by HItemID";
             }
             ds = cnTmp.RunProcReturn(sSql, ViewName);
