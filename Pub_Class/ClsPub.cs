@@ -3,6 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Windows.Forms;
 
 namespace Pub_Class
@@ -46,6 +48,34 @@ namespace Pub_Class
         /// 当前登录用户
         /// </summary>
         public static string CurUserName = "";
+
+        private static string sIPAddress;
+
+        /// <summary>
+        /// 本机 IP 地址(第一个在用网卡的 IPv4 地址，没有时为 127.0.0.1)
+        /// </summary>
+        public static string IPAddress
+        {
+            get
+            {
+                if (sIPAddress == null)
+                {
+                    sIPAddress = "127.0.0.1";
+                    foreach (NetworkInterface oNet in NetworkInterface.GetAllNetworkInterfaces())
+                    {
+                        foreach (UnicastIPAddressInformation oIP in oNet.GetIPProperties().UnicastAddresses)
+                        {
+                            if (oNet.OperationalStatus == OperationalStatus.Up && oIP.Address.AddressFamily == AddressFamily.InterNetwork
+                                && !System.Net.IPAddress.IsLoopback(oIP.Address) && sIPAddress == "127.0.0.1")
+                            {
+                                sIPAddress = oIP.Address.ToString();
+                            }
+                        }
+                    }
+                }
+                return sIPAddress;
+            }
+        }
 
         /// <summary>
         /// 取某单据类型的下一个内码(不在调用者的事务中)；失败返回 0，错误信息在 sErr

@@ -3,7 +3,7 @@
  * rows keyed by this machine's IP address. The grid is filled from those rows on load. Saving
  * renumbers the grid and then replaces every row for the IP. Play counts the stored rows and
  * starts a timer. Each tick either counts up, or opens the next board by HSNO order after closing
- * the previous one, and wraps back to the lowest HSNO when the count is reached.
+ * the previous one, and wraps back to the lowest HSNO after the highest.
  */
 using System;
 using System.Data;
@@ -38,7 +38,7 @@ namespace BLL
         public const short HKanBanNameCol = 2;//看板名称
         public const short HDisplayTimesCol = 3;//播放时间
         /// <summary>
-        /// Number of stored rows for this IP, set by GetKanbanSet and used by Display to wrap.
+        /// Highest stored HSNO for this IP, set by GetKanbanSet and used by Display to wrap.
         /// </summary>
         public long HSumNo;
         /// <summary>
@@ -78,13 +78,13 @@ namespace BLL
             {
                 ClsCN oSql = new ClsCN();
                 string HIPAddr = Pub_Class.ClsPub.IPAddress;
-                // Rows are selected only by this machine's IP address.
-                DataSet oDataSet = oSql.RunProcReturn( "select * from KB_KanbanPlaySet Where HIPAddr='" + HIPAddr + "'", "KB_KanbanPlaySet" );
+                // Rows are selected only by this machine's IP address, in HSNO order.
+                DataSet oDataSet = oSql.RunProcReturn( "select * from KB_KanbanPlaySet Where HIPAddr='" + HIPAddr + "' order by HSNO", "KB_KanbanPlaySet" );
 
                 if (oDataSet == null || oDataSet.Tables[0].Rows.Count == 0) return;
                  
-                 // Result row i is written into grid row i, so the grid must already have at least
-                 // as many rows as the result.
+                 // Result row i is written into grid row i; initGridFst gives the grid a fixed number
+                 // of rows, and a save stores no more rows than that.
                  for (int i = 0; i < oDataSet.Tables[0].Rows.Count; i++)
                  {
                      grdMain.Rows[i].Cells[1].Value = ClsPub.isLong(oDataSet.Tables[0].Rows[i]["HSNO"]);
@@ -177,8 +177,8 @@ namespace BLL
             try
             {
                 ClsCN oSql = new ClsCN();          
-                // Wraps by count. With 3 stored rows and HCurNo 3, HCurNo becomes 0 and the query
-                // below returns the lowest HSNO.
+                // Wraps after the highest HSNO. With HSNO 1, 3 and 4 and HCurNo 4, HCurNo becomes 0
+                // and the query below returns the lowest HSNO.
                 if (HSumNo <= HCurNo) HCurNo = 0;
                 string HIPAddr=Pub_Class.ClsPub.IPAddress;
                 // Takes the first row whose HSNO is above HCurNo, which also steps over gaps such
@@ -268,9 +268,9 @@ namespace BLL
                 HCurNo = 1;
                 HSumNo = 0;
                 string HIPAddr = Pub_Class.ClsPub.IPAddress;
-                // A count query always returns one row. With no settings, HSumNo is 0, which is
-                // below HCurNo 1, so the next check reports it and returns false.
-                DataSet oDataSet = oSql.RunProcReturn("select count(1) HCount from KB_KanbanPlaySet Where HIPAddr='" + HIPAddr + "'", "KB_KanbanPlaySet");
+                // A max query always returns one row. With no settings it is null and HSumNo is 0,
+                // which is below HCurNo 1, so the next check reports it and returns false.
+                DataSet oDataSet = oSql.RunProcReturn("select max(HSNO) HCount from KB_KanbanPlaySet Where HIPAddr='" + HIPAddr + "'", "KB_KanbanPlaySet");
                 if (oDataSet == null || oDataSet.Tables[0].Rows.Count == 0)
                 {
                     MessageBox.Show("没有找到该IP设置的看板信息!");
