@@ -1,4 +1,11 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Windows.Forms;
 
 namespace Pub_Class
 {
@@ -37,6 +44,58 @@ namespace Pub_Class
         /// </summary>
         public static string sExeReturnInfo = "";
 
+        /// <summary>
+        /// 当前登录用户
+        /// </summary>
+        public static string CurUserName = "";
+
+        private static string sIPAddress;
+
+        /// <summary>
+        /// 本机 IP 地址(第一个在用网卡的 IPv4 地址，没有时为 127.0.0.1)
+        /// </summary>
+        public static string IPAddress
+        {
+            get
+            {
+                if (sIPAddress == null)
+                {
+                    sIPAddress = "127.0.0.1";
+                    foreach (NetworkInterface oNet in NetworkInterface.GetAllNetworkInterfaces())
+                    {
+                        foreach (UnicastIPAddressInformation oIP in oNet.GetIPProperties().UnicastAddresses)
+                        {
+                            if (oNet.OperationalStatus == OperationalStatus.Up && oIP.Address.AddressFamily == AddressFamily.InterNetwork
+                                && !System.Net.IPAddress.IsLoopback(oIP.Address) && sIPAddress == "127.0.0.1")
+                            {
+                                sIPAddress = oIP.Address.ToString();
+                            }
+                        }
+                    }
+                }
+                return sIPAddress;
+            }
+        }
+
+        /// <summary>
+        /// 取某单据类型的下一个内码(不在调用者的事务中)；失败返回 0，错误信息在 sErr
+        /// </summary>
+        public static long CreateBillID(string sBillType, ref string sErr)
+        {
+            DataSet ds = new ClsSqlHelper().RunProcReturn("exec h_p_Xt_CreateBillID @HBillType", "Xt_BillID", ref sErr,
+                new SqlParameter("@HBillType", sBillType));
+            return ds == null ? 0 : isLong(ds.Tables[0].Rows[0][0]);
+        }
+
+        /// <summary>
+        /// 服务器当前时间(yyyy-MM-dd HH:mm:ss)
+        /// </summary>
+        public static string GetServerDate(int iType)
+        {
+            DataSet ds = new ClsSqlHelper().RunProcReturn("select getdate()", "Date");
+            return Convert.ToDateTime(ds.Tables[0].Rows[0][0]).ToString("yyyy-MM-dd HH:mm:ss");
+        }
+
         public static string isStrNull(object sValue)
         {
             if (sValue == null || sValue == DBNull.Value)
@@ -63,6 +122,68 @@ namespace Pub_Class
             string s = isStrNull(sValue).Trim();
             bool b;
             return bool.TryParse(s, out b) ? b : isDoule(s) != 0;
+        }
+
+        /// <summary>
+        /// 列宽文件：程序目录下 窗体名_表格名.grd，每行 列名、宽度、显示顺序、是否显示
+        /// </summary>
+        private static string GridViewFile(DataGridView grd, string sFormName, string sPath)
+        {
+            return Path.Combine(sPath, sFormName + "_" + grd.Name + ".grd");
+        }
+
+        /// <summary>
+        /// 按保存的列宽文件恢复表格各列
+        /// </summary>
+        public static void GetGridView(DataGridView grd, string sFormName, string sPath)
+        {
+            string sFile = GridViewFile(grd, sFormName, sPath);
+            if (!File.Exists(sFile))
+            {
+                return;
+            }
+            foreach (string sLine in File.ReadAllLines(sFile))
+            {
+                string[] s = sLine.Split('\t');
+                if (s.Length == 4 && grd.Columns.Contains(s[0]))
+                {
+                    DataGridViewColumn oCol = grd.Columns[s[0]];
+                    oCol.Width = (int)isLong(s[1]);
+                    oCol.DisplayIndex = Math.Min((int)isLong(s[2]), grd.Columns.Count - 1);
+                    oCol.Visible = isBool(s[3]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 把表格各列的宽度、顺序、是否显示存入列宽文件
+        /// </summary>
+        public static void SaveGridView(DataGridView grd, string sFormName, string sPath)
+        {
+            DataGridViewColumn[] aCol = new DataGridViewColumn[grd.Columns.Count];
+            foreach (DataGridViewColumn oCol in grd.Columns)
+            {
+                aCol[oCol.DisplayIndex] = oCol;
+            }
+            List<string> oLines = new List<string>();
+            foreach (DataGridViewColumn oCol in aCol)
+            {
+                oLines.Add(oCol.Name + "\t" + oCol.Width + "\t" + oCol.DisplayIndex + "\t" + oCol.Visible);
+            }
+            File.WriteAllLines(GridViewFile(grd, sFormName, sPath), oLines.ToArray());
+        }
+
+        /// <summary>
+        /// 表格各列恢复默认的宽度和顺序，全部显示
+        /// </summary>
+        public static void DefaultGridView(DataGridView grd)
+        {
+            foreach (DataGridViewColumn oCol in grd.Columns)
+            {
+                oCol.Width = 100;
+                oCol.DisplayIndex = oCol.Index;
+                oCol.Visible = true;
+            }
         }
     }
 }
