@@ -34,19 +34,7 @@ namespace DAL
         /// </summary>
         public DataSet GetList(string sWhere, params SqlParameter[] oParams)
         {
-            try
-            {
-                SqlDataAdapter oAdapter = new SqlDataAdapter("select * from " + ViewName + " where 1=1 " + sWhere + " order by " + sNumberCol, new SQLHelper.ClsCN().sConnectionString);
-                oAdapter.SelectCommand.Parameters.AddRange(oParams);
-                DataSet ds = new DataSet();
-                oAdapter.Fill(ds, ViewName);
-                return ds;
-            }
-            catch (Exception e)
-            {
-                ClsPub.sExeReturnInfo = e.Message;
-                return null;
-            }
+            return new SQLHelper.ClsCN().RunProcReturn("select * from " + ViewName + " where 1=1 " + sWhere + " order by " + sNumberCol, ViewName, ref ClsPub.sExeReturnInfo, oParams);
         }
 
         /// <summary>
