@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
@@ -55,28 +56,14 @@ namespace Pub_Class
 
         private bool RunCmd(string sSQL, Int64 HItemID, bool bModel, ref string sErr)
         {
+            SqlParameter[] oParams = !bModel ? new SqlParameter[0] : new SqlParameter[] {
+                new SqlParameter("@HModClass", oModel.HModClass), new SqlParameter("@HKey", oModel.HKey),
+                new SqlParameter("@HCaption", oModel.HCaption), new SqlParameter("@HValue", oModel.HValue),
+                new SqlParameter("@HReadonly", oModel.HReadonly ? 1 : 0), new SqlParameter("@HExplanation", oModel.HExplanation),
+                new SqlParameter("@HFarmat", oModel.HFarmat) };
             try
             {
-                using (SqlConnection oConn = new SqlConnection(new ClsSqlHelper().sConnectionString))
-                {
-                    SqlCommand oCmd = new SqlCommand(sSQL, oConn);
-                    if (HItemID != 0)
-                    {
-                        oCmd.Parameters.AddWithValue("@HItemID", HItemID);
-                    }
-                    if (bModel)
-                    {
-                        oCmd.Parameters.AddWithValue("@HModClass", oModel.HModClass);
-                        oCmd.Parameters.AddWithValue("@HKey", oModel.HKey);
-                        oCmd.Parameters.AddWithValue("@HCaption", oModel.HCaption);
-                        oCmd.Parameters.AddWithValue("@HValue", oModel.HValue);
-                        oCmd.Parameters.AddWithValue("@HReadonly", oModel.HReadonly ? 1 : 0);
-                        oCmd.Parameters.AddWithValue("@HExplanation", oModel.HExplanation);
-                        oCmd.Parameters.AddWithValue("@HFarmat", oModel.HFarmat);
-                    }
-                    oConn.Open();
-                    oCmd.ExecuteNonQuery();
-                }
+                new ClsSqlHelper().RunProc(sSQL, HItemID == 0 ? oParams : new List<SqlParameter>(oParams) { new SqlParameter("@HItemID", HItemID) }.ToArray());
                 return true;
             }
             catch (Exception e)
@@ -126,35 +113,22 @@ namespace Pub_Class
 
         public bool GetInfoByID(Int64 HItemID, ref string sErr)
         {
-            try
+            DataSet ds = new ClsSqlHelper().RunProcReturn("select * from Xt_SystemParameter where HItemID=@HItemID", "Xt_SystemParameter", ref sErr,
+                new SqlParameter("@HItemID", HItemID));
+            if (ds == null || ds.Tables[0].Rows.Count == 0)
             {
-                DataTable dt = new DataTable();
-                using (SqlConnection oConn = new SqlConnection(new ClsSqlHelper().sConnectionString))
-                {
-                    SqlCommand oCmd = new SqlCommand("select * from Xt_SystemParameter where HItemID=@HItemID", oConn);
-                    oCmd.Parameters.AddWithValue("@HItemID", HItemID);
-                    new SqlDataAdapter(oCmd).Fill(dt);
-                }
-                if (dt.Rows.Count == 0)
-                {
-                    return false;
-                }
-                DataRow dr = dt.Rows[0];
-                oModel.HItemID = ClsPub.isLong(dr["HItemID"]);
-                oModel.HModClass = ClsPub.isStrNull(dr["HModClass"]);
-                oModel.HKey = ClsPub.isStrNull(dr["HKey"]);
-                oModel.HCaption = ClsPub.isStrNull(dr["HCaption"]);
-                oModel.HValue = ClsPub.isStrNull(dr["HValue"]);
-                oModel.HReadonly = ClsPub.isBool(dr["HReadonly"]);
-                oModel.HExplanation = ClsPub.isStrNull(dr["HExplanation"]);
-                oModel.HFarmat = ClsPub.isStrNull(dr["HFarmat"]);
-                return true;
-            }
-            catch (Exception e)
-            {
-                sErr = e.Message;
                 return false;
             }
+            DataRow dr = ds.Tables[0].Rows[0];
+            oModel.HItemID = ClsPub.isLong(dr["HItemID"]);
+            oModel.HModClass = ClsPub.isStrNull(dr["HModClass"]);
+            oModel.HKey = ClsPub.isStrNull(dr["HKey"]);
+            oModel.HCaption = ClsPub.isStrNull(dr["HCaption"]);
+            oModel.HValue = ClsPub.isStrNull(dr["HValue"]);
+            oModel.HReadonly = ClsPub.isBool(dr["HReadonly"]);
+            oModel.HExplanation = ClsPub.isStrNull(dr["HExplanation"]);
+            oModel.HFarmat = ClsPub.isStrNull(dr["HFarmat"]);
+            return true;
         }
     }
 }

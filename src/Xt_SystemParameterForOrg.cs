@@ -40,31 +40,20 @@ namespace BLL
             Load += new EventHandler(Xt_SystemParameterForOrg_Load);
         }
 
-        private SqlCommand NewCommand(string sSQL, SqlConnection oConn)
-        {
-            SqlCommand oCmd = new SqlCommand(sSQL, oConn);
-            oCmd.Parameters.AddWithValue("@HKey", sHKey);
-            return oCmd;
-        }
-
         private void Xt_SystemParameterForOrg_Load(object sender, EventArgs e)
         {
             Text = "组织参数-" + sHKey;
-            try
+            string sErr = "";
+            DataSet ds = new ClsCN().RunProcReturn("select HOrgName,HValue from Xt_SystemParameterForOrg where HKey=@HKey order by HOrgName",
+                "Xt_SystemParameterForOrg", ref sErr, new SqlParameter("@HKey", sHKey));
+            if (ds == null)
             {
-                DataTable dt = new DataTable();
-                using (SqlConnection oConn = new SqlConnection(new ClsCN().sConnectionString))
-                {
-                    new SqlDataAdapter(NewCommand("select HOrgName,HValue from Xt_SystemParameterForOrg where HKey=@HKey order by HOrgName", oConn)).Fill(dt);
-                }
-                foreach (DataRow dr in dt.Rows)
-                {
-                    grdMain.Rows.Add(ClsPub.isStrNull(dr["HOrgName"]), ClsPub.isStrNull(dr["HValue"]));
-                }
+                MessageBox.Show("读取组织参数失败！" + sErr, "提示");
+                return;
             }
-            catch (Exception ex)
+            foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                MessageBox.Show("读取组织参数失败！" + ex.Message, "提示");
+                grdMain.Rows.Add(ClsPub.isStrNull(dr["HOrgName"]), ClsPub.isStrNull(dr["HValue"]));
             }
         }
 
@@ -72,33 +61,27 @@ namespace BLL
         private void cmdOK_Click(object sender, EventArgs e)
         {
             grdMain.EndEdit();
+            ClsCN oCn = new ClsCN();
             try
             {
-                using (SqlConnection oConn = new SqlConnection(new ClsCN().sConnectionString))
+                oCn.BeginTran();
+                oCn.RunProc("delete from Xt_SystemParameterForOrg where HKey=@HKey", new SqlParameter("@HKey", sHKey));
+                foreach (DataGridViewRow oRow in grdMain.Rows)
                 {
-                    oConn.Open();
-                    SqlTransaction oTran = oConn.BeginTransaction();
-                    SqlCommand oCmd = NewCommand("delete from Xt_SystemParameterForOrg where HKey=@HKey", oConn);
-                    oCmd.Transaction = oTran;
-                    oCmd.ExecuteNonQuery();
-                    foreach (DataGridViewRow oRow in grdMain.Rows)
+                    string sOrg = ClsPub.isStrNull(oRow.Cells[0].Value).Trim();
+                    if (!oRow.IsNewRow && sOrg != "")
                     {
-                        string sOrg = ClsPub.isStrNull(oRow.Cells[0].Value).Trim();
-                        if (!oRow.IsNewRow && sOrg != "")
-                        {
-                            oCmd = NewCommand("insert into Xt_SystemParameterForOrg (HKey,HOrgName,HValue) values (@HKey,@HOrgName,@HValue)", oConn);
-                            oCmd.Transaction = oTran;
-                            oCmd.Parameters.AddWithValue("@HOrgName", sOrg);
-                            oCmd.Parameters.AddWithValue("@HValue", ClsPub.isStrNull(oRow.Cells[1].Value).Trim());
-                            oCmd.ExecuteNonQuery();
-                        }
+                        oCn.RunProc("insert into Xt_SystemParameterForOrg (HKey,HOrgName,HValue) values (@HKey,@HOrgName,@HValue)",
+                            new SqlParameter("@HKey", sHKey), new SqlParameter("@HOrgName", sOrg),
+                            new SqlParameter("@HValue", ClsPub.isStrNull(oRow.Cells[1].Value).Trim()));
                     }
-                    oTran.Commit();
                 }
+                oCn.Commit();
                 Close();
             }
             catch (Exception ex)
             {
+                oCn.RollBack();
                 MessageBox.Show("保存组织参数失败！" + ex.Message, "提示");
             }
         }
