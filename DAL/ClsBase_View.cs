@@ -94,13 +94,21 @@ namespace DAL
         /// </summary>
         protected bool GetInfo(string sWhere, params SqlParameter[] oParams)
         {
-            DataSet ds = GetList(sWhere, oParams);
+            DataSet ds = Read(sWhere, oParams);
             if (ds == null || ds.Tables[0].Rows.Count == 0)
             {
                 return false;
             }
             omodel = Fill(new T(), ds.Tables[0].Rows[0]);
             return true;
+        }
+
+        /// <summary>
+        /// 读取记录所用的查询(同 GetList)；失败时返回 null
+        /// </summary>
+        protected virtual DataSet Read(string sWhere, params SqlParameter[] oParams)
+        {
+            return GetList(sWhere, oParams);
         }
 
         /// <summary>

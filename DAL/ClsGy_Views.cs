@@ -250,6 +250,27 @@ namespace DAL
         public ClsGy_OrderLev_View() : base("Gy_OrderLev", "订单等级") { }
     }
 
+    public class ClsGy_ORGANIZATIONS_View : ClsBase_View<ClsGy_Base_Model>
+    {
+        public ClsGy_ORGANIZATIONS_View() : base("Xt_ORGANIZATIONS", "组织") { }
+
+        /// <summary>
+        /// 全部组织；失败时返回 null
+        /// </summary>
+        public System.Data.DataSet GetList()
+        {
+            return GetList("");
+        }
+
+        /// <summary>
+        /// 按名称读出组织填入 omodel；没有时返回 false
+        /// </summary>
+        public bool GetInfoByName(string sName)
+        {
+            return GetInfo(" and " + sNameCol + "=@HName", new SqlParameter("@HName", sName));
+        }
+    }
+
     public class ClsGy_PaperSort_View : ClsBase_View<ClsGy_Base_Model>
     {
         public ClsGy_PaperSort_View() : base("Gy_PaperSort", "纸张类别") { }
@@ -491,6 +512,11 @@ namespace DAL
     public class ClsGy_WorkCenter_View : ClsBase_View<ClsGy_Base_Model>
     {
         public ClsGy_WorkCenter_View() : base("Gy_WorkCenter", "工作中心") { }
+    }
+
+    public class ClsGy_WorkStation_View : ClsBase_View<ClsGy_Base_Model>
+    {
+        public ClsGy_WorkStation_View() : base("Gy_WorkStation", "工位") { }
     }
 
     public class ClsGy_WorkPayType_View : ClsBase_View<ClsGy_Base_Model>

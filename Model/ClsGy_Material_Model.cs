@@ -9,5 +9,7 @@ namespace Model
         public long HUnitID;
         public string HSubjoin = "";
         public string HColor = "";
+        public string HUnitNumber = "";
+        public string HUnitName = "";
     }
 }

@@ -317,8 +317,8 @@ namespace BLL
             SQLHelper.ClsCN ocn = new SQLHelper.ClsCN();
             try
             {
-                DataSet dsInfo = ocn.RunProcReturn("Select * from h_v_IF_StockPlace Where HItemID=" + HSPID.ToString() + " and HWHID=" + HWHID.ToString() , "h_v_IF_StockPlace", ref ClsPub.sExeReturnInfo);
-                if (dsInfo.Tables[0].Rows.Count == 0)
+                DataSet dsInfo = ocn.RunProcReturn("Select * from h_v_IF_StockPlace Where HItemID=" + HSPID.ToString() + " and HWHID=" + HWHID.ToString() + " and HUSEORGID=@HUSEORGID", "h_v_IF_StockPlace", ref ClsPub.sExeReturnInfo, new SqlParameter("@HUSEORGID", HORGID));
+                if (dsInfo == null || dsInfo.Tables[0].Rows.Count == 0)
                     return null;
                 else
                     return dsInfo;

@@ -73,7 +73,7 @@ namespace BLL
 
         public static void SetTextBySupplier(TextBox txt, int x, int y)
         {
-            ClsIF_Supplier_View oView = new ClsIF_Supplier_View();
+            DAL.ClsIF_Supplier_View oView = new DAL.ClsIF_Supplier_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -125,7 +125,7 @@ namespace BLL
 
         public static void SetTextByMater(TextBox txt, TextBox txt2, TextBox txt3,int x, int y)
         {
-            ClsIF_Material_View oView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'  or HModel like '%" + SqlText(txt.Text) + "%' )", x, y))
             {
                 if (oView.GetInfoByID(oView.oModel.HItemID))
@@ -150,7 +150,7 @@ namespace BLL
 
         public static void SetTextByMater(TextBox txtNumber, TextBox txtName, TextBox txtModel, TextBox txtUnit,int x, int y)
         {
-            ClsIF_Material_View oView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
             ClsIF_Unit_View oViewUnit = new ClsIF_Unit_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txtName.Text) + "%' or HNumber like '%" + SqlText(txtNumber.Text) + "%'  or HModel like '%" + SqlText(txtModel.Text) + "%' )", x, y))
             {
@@ -202,7 +202,7 @@ namespace BLL
 
         public static void SetTextByMater(TextBox txt,int x, int y)
         {
-            ClsIF_Material_View oView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'  or HModel like '%" + SqlText(txt.Text) + "%' )", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -219,7 +219,7 @@ namespace BLL
 
         public static void SetTextByMaterNum(TextBox txt, int x, int y)
         {
-            ClsIF_Material_View oView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'  or HModel like '%" + SqlText(txt.Text) + "%' )", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -278,7 +278,7 @@ namespace BLL
 
         public static void SetTextByWarehouse(TextBox txt, int x, int y)
         {
-            ClsIF_Warehouse_View oView = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View oView = new DAL.ClsIF_Warehouse_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -295,7 +295,7 @@ namespace BLL
 
         public static void SetTextByWarehouseNum(TextBox txt, int x, int y)
         {
-            ClsIF_Warehouse_View oView = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View oView = new DAL.ClsIF_Warehouse_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -316,7 +316,7 @@ namespace BLL
 
         public static void SetTextByStockPlace(TextBox txt, int x, int y)
         {
-            ClsIF_StockPlace_View oView = new ClsIF_StockPlace_View();
+            DAL.ClsIF_StockPlace_View oView = new DAL.ClsIF_StockPlace_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -333,7 +333,7 @@ namespace BLL
 
         public static void SetTextByStockPlaceNum(TextBox txt, int x, int y)
         {
-            ClsIF_StockPlace_View oView = new ClsIF_StockPlace_View();
+            DAL.ClsIF_StockPlace_View oView = new DAL.ClsIF_StockPlace_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -390,7 +390,7 @@ namespace BLL
 
         public static void SetTextByEmployee(TextBox txt, int x, int y)
         {
-            ClsIF_Employee_View oView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View oView = new DAL.ClsIF_Employee_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -407,7 +407,7 @@ namespace BLL
 
         public static void SetTextByEmployeeNum(TextBox txt, int x, int y)
         {
-            ClsIF_Employee_View oView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View oView = new DAL.ClsIF_Employee_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -464,7 +464,7 @@ namespace BLL
 
         public static void SetTextByCustomer(TextBox txt, int x, int y)
         {
-            ClsIF_Customer_View oView = new ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View oView = new DAL.ClsIF_Customer_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -481,7 +481,7 @@ namespace BLL
 
         public static void SetTextByCustomerNum(TextBox txt, int x, int y)
         {
-            ClsIF_Customer_View oView = new ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View oView = new DAL.ClsIF_Customer_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -502,7 +502,7 @@ namespace BLL
 
         public static void SetTextByGroup(TextBox txt, int x, int y)
         {
-            ClsIF_Group_View oView = new ClsIF_Group_View();
+            DAL.ClsIF_Group_View oView = new DAL.ClsIF_Group_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -519,7 +519,7 @@ namespace BLL
 
         public static void SetTextByGroupNum(TextBox txt, int x, int y)
         {
-            ClsIF_Group_View oView = new ClsIF_Group_View();
+            DAL.ClsIF_Group_View oView = new DAL.ClsIF_Group_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -539,7 +539,7 @@ namespace BLL
 
         public static void SetTextByProcess(TextBox txt, int x, int y)
         {
-            ClsIF_Process_View oView = new ClsIF_Process_View();
+            DAL.ClsIF_Process_View oView = new DAL.ClsIF_Process_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HName;
@@ -557,7 +557,7 @@ namespace BLL
 
         public static void SetTextByProcessNum(TextBox txt, int x, int y)
         {
-            ClsIF_Process_View oView = new ClsIF_Process_View();
+            DAL.ClsIF_Process_View oView = new DAL.ClsIF_Process_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%')", x, y))
             {
                 txt.Text = oView.oModel.HNumber;
@@ -595,7 +595,7 @@ namespace BLL
 
         public static void SetGridBySource(DataGridView grdMain, string sWhere, int i, int HSourceIDCol, int x, int y)
         {
-            ClsIF_Source_View oView = new ClsIF_Source_View();
+            DAL.ClsIF_Source_View oView = new DAL.ClsIF_Source_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HSourceIDCol].Value = oView.oModel.HItemID.ToString();
@@ -630,7 +630,7 @@ namespace BLL
 
         public static void SetGridByMater(DataGridView grdMain, string sWhere, int i, int HMaterIDCol, int x, int y)
         {
-            ClsIF_Material_View oView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View oView = new DAL.ClsIF_Material_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HMaterIDCol].Value = oView.oModel.HItemID.ToString();
@@ -702,7 +702,7 @@ namespace BLL
 
         public static void SetGridByWareHouse(DataGridView grdMain, string sWhere, int i, int HWhIDCol, int x, int y)
         {
-            ClsIF_Warehouse_View oView = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View oView = new DAL.ClsIF_Warehouse_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HWhIDCol].Value = oView.oModel.HItemID.ToString();
@@ -720,7 +720,7 @@ namespace BLL
 
         public static void SetGridByStockPlace(DataGridView grdMain, string sWhere, int i, int HStockPlaceIDCol, int x, int y)
         {
-            ClsIF_StockPlace_View oView = new ClsIF_StockPlace_View();
+            DAL.ClsIF_StockPlace_View oView = new DAL.ClsIF_StockPlace_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HStockPlaceIDCol].Value = oView.oModel.HItemID.ToString();
@@ -756,7 +756,7 @@ namespace BLL
 
         public static void SetGridByEmp(DataGridView grdMain, string sWhere, int i, int HEmpIDCol, int x, int y)
         {
-            ClsIF_Employee_View oView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View oView = new DAL.ClsIF_Employee_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HEmpIDCol].Value = oView.oModel.HItemID.ToString();
@@ -792,7 +792,7 @@ namespace BLL
 
         public static void SetGridByCustomer(DataGridView grdMain, string sWhere, int i, int HCustomerIDCol, int x, int y)
         {
-            ClsIF_Customer_View oView = new ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View oView = new DAL.ClsIF_Customer_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HCustomerIDCol].Value = oView.oModel.HItemID.ToString();
@@ -810,7 +810,7 @@ namespace BLL
 
         public static void SetGridByGroup(DataGridView grdMain, string sWhere, int i, int HGroupIDCol, int x, int y)
         {
-            ClsIF_Group_View oView = new ClsIF_Group_View();
+            DAL.ClsIF_Group_View oView = new DAL.ClsIF_Group_View();
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HGroupIDCol].Value = oView.oModel.HItemID.ToString();
@@ -829,7 +829,7 @@ namespace BLL
 
         public static void SetGridByProc(DataGridView grdMain, string sWhere, int i, int HProcIDCol, int x, int y)
         {
-            ClsIF_Process_View oView = new ClsIF_Process_View();  
+            DAL.ClsIF_Process_View oView = new DAL.ClsIF_Process_View();  
             if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(sWhere) + "%' or HNumber like '%" + SqlText(sWhere) + "%' )", x, y))
             {
                 grdMain.Rows[i].Cells[HProcIDCol].Value = oView.oModel.HItemID.ToString();

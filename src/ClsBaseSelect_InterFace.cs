@@ -57,7 +57,7 @@ namespace BLL
         #region SetTextByEmp_Group
         public static void SetTextByEmp_Group(TextBox txt, long HGroupID)
         {
-            ClsIF_Employee_View clsView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View clsView = new DAL.ClsIF_Employee_View();
             if (clsView.RefreshView("and HGroupID=" + HGroupID.ToString()))
             {
                 txt.Text = clsView.oModel.HName;
@@ -68,7 +68,7 @@ namespace BLL
         }
         public static void SetGridByEmp_Group(DataGridView grdMain, int i, int HEmpIDCol, int HEmpNumberCol, int HEmpNameCol, long HGroupID)
         {
-            ClsIF_Employee_View clsView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View clsView = new DAL.ClsIF_Employee_View();
             if (clsView.RefreshView("and HGroupID=" + HGroupID.ToString()))
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -95,7 +95,7 @@ namespace BLL
         #region SetTextBySupplier
         public static void SetTextBySupplier(TextBox txt)
         {
-            ClsIF_Supplier_View clsView = new ClsIF_Supplier_View();
+            DAL.ClsIF_Supplier_View clsView = new DAL.ClsIF_Supplier_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -107,7 +107,7 @@ namespace BLL
 
         public static void SetTextBySupplier(TextBox txt, string sWhere)
         {
-            ClsIF_Supplier_View clsView = new ClsIF_Supplier_View();
+            DAL.ClsIF_Supplier_View clsView = new DAL.ClsIF_Supplier_View();
             if (clsView.RefreshView(sWhere))
             {
                 txt.Text = clsView.oModel.HName;
@@ -125,7 +125,7 @@ namespace BLL
         //从生产工序中选择
         public static void SetTextByProc_ICMO(TextBox txt, long HICMOInterID)
         {
-            ClsIF_Process_View clsView = new ClsIF_Process_View();
+            DAL.ClsIF_Process_View clsView = new DAL.ClsIF_Process_View();
             if (clsView.RefreshView(" and HItemID in (select HProcID  from K3_ICMOBillList_HProcID where hmainid=" + HICMOInterID.ToString() + ")"))
             {
                 txt.Text = clsView.oModel.HName;
@@ -138,7 +138,7 @@ namespace BLL
         #region SetTextByCus
         public static void SetTextByCus(TextBox txt)
         {
-            ClsIF_Customer_View clsView = new ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View clsView = new DAL.ClsIF_Customer_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -151,7 +151,7 @@ namespace BLL
         #region SetTextBySource
         public static void SetTextBySource(TextBox txt)
         {
-            ClsIF_Source_View clsView = new ClsIF_Source_View();
+            DAL.ClsIF_Source_View clsView = new DAL.ClsIF_Source_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -162,7 +162,7 @@ namespace BLL
         }
         public static void SetGridBySource(DataGridView grdMain, int i, int HSourceIDCol, int HSourceNumberCol, int HSourceNameCol)
         {
-            ClsIF_Source_View clsView = new ClsIF_Source_View();
+            DAL.ClsIF_Source_View clsView = new DAL.ClsIF_Source_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -244,7 +244,7 @@ namespace BLL
 
         public static void SetTextByEmp(TextBox txt)
         {
-            ClsIF_Employee_View clsView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View clsView = new DAL.ClsIF_Employee_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -255,7 +255,7 @@ namespace BLL
         }
         public static void SetGridByEmp(DataGridView grdMain, int i, int HEmpIDCol, int HEmpNumberCol, int HEmpNameCol)
         {
-            ClsIF_Employee_View clsView = new ClsIF_Employee_View();
+            DAL.ClsIF_Employee_View clsView = new DAL.ClsIF_Employee_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -283,7 +283,7 @@ namespace BLL
 
         public static void SetTextByProc(TextBox txt)
         {
-            ClsIF_Process_View clsView = new ClsIF_Process_View();
+            DAL.ClsIF_Process_View clsView = new DAL.ClsIF_Process_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -295,7 +295,7 @@ namespace BLL
 
         public static void SetTextByProc(TextBox txt, TextBox txt2)
         {
-            ClsIF_Process_View clsView = new ClsIF_Process_View();
+            DAL.ClsIF_Process_View clsView = new DAL.ClsIF_Process_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HNumber;
@@ -311,7 +311,7 @@ namespace BLL
 
         public static void SetGridByProc(DataGridView grdMain, int i, int HProcIDCol, int HProcNumberCol, int HProcNameCol)
         {
-            ClsIF_Process_View clsView = new ClsIF_Process_View();
+            DAL.ClsIF_Process_View clsView = new DAL.ClsIF_Process_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -339,7 +339,7 @@ namespace BLL
 
         public static void SetGridByCus(DataGridView grdMain, int i, int HCusIDCol, int HCusNumberCol, int HCusNameCol)
         {
-            ClsIF_Customer_View clsView = new ClsIF_Customer_View();
+            DAL.ClsIF_Customer_View clsView = new DAL.ClsIF_Customer_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -368,7 +368,7 @@ namespace BLL
         #region SetTextByMater
         public static void SetTextByMater(TextBox txt, bool backNumber)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.omodel.HNumber;
@@ -379,7 +379,7 @@ namespace BLL
         }
         public static void SetTextByMater(TextBox txt)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.omodel.HName;
@@ -390,7 +390,7 @@ namespace BLL
         }
         public static void SetTextByMater(TextBox txt, TextBox txt2, TextBox txt3)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.omodel.HItemID))
@@ -410,7 +410,7 @@ namespace BLL
         }
         public static void SetTextByMater(string sWhere, TextBox txt, TextBox txt2, TextBox txt3)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshViewForBig(sWhere))
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -430,7 +430,7 @@ namespace BLL
         }
         public static void SetTextByMater(TextBox txtNumber, TextBox txtName, TextBox txtModel, TextBox txtUnit)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             ClsIF_Unit_View clsView2 = new ClsIF_Unit_View();
             if (clsView.RefreshView())
             {
@@ -473,7 +473,7 @@ namespace BLL
         }
         public static void SetGridByMater(DataGridView grdMain, int i, int HMaterIDCol, int HMaterNumberCol, int HMaterNameCol, int HMaterModelCol, int HUnitIDCol, int HUnitNumberCol, int HUnitNameCol)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.omodel.HItemID))
@@ -510,7 +510,7 @@ namespace BLL
         }
         public static void SetGridByMater(DataGridView grdMain, string sWhere, int i, int HMaterIDCol, int HMaterNumberCol, int HMaterNameCol, int HMaterModelCol, int HUnitIDCol, int HUnitNumberCol, int HUnitNameCol)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshViewForBig(sWhere))
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -547,7 +547,7 @@ namespace BLL
         }
         public static void SetGridByMater(DataGridView grdMain, int i, int HMaterIDCol, int HMaterNumberCol, int HMaterNameCol, int HMaterModelCol)
         {
-            ClsIF_Material_View clsView = new ClsIF_Material_View();
+            DAL.ClsIF_Material_View clsView = new DAL.ClsIF_Material_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.omodel.HItemID))
@@ -577,7 +577,7 @@ namespace BLL
         #region SetTextByGroup
         public static void SetTextByGroup(TextBox txt)
         {
-            ClsIF_Group_View clsView = new ClsIF_Group_View();
+            DAL.ClsIF_Group_View clsView = new DAL.ClsIF_Group_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -588,7 +588,7 @@ namespace BLL
         }
         public static void SetGridByGroup(DataGridView grdMain, int i, int HGroupIDCol, int HGroupNumberCol, int HGroupNameCol)
         {
-            ClsIF_Group_View clsView = new ClsIF_Group_View();
+            DAL.ClsIF_Group_View clsView = new DAL.ClsIF_Group_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -656,7 +656,7 @@ namespace BLL
 
         public static void SetTextByWarehouse(TextBox txt)
         {
-            ClsIF_Warehouse_View clsView = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View clsView = new DAL.ClsIF_Warehouse_View();
             if (clsView.RefreshView())
             {
                 txt.Text = clsView.oModel.HName;
@@ -667,7 +667,7 @@ namespace BLL
         }
         public static void SetTextByWarehouse(TextBox txt, string sWhere)
         {
-            ClsIF_Warehouse_View clsView = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View clsView = new DAL.ClsIF_Warehouse_View();
             if (clsView.RefreshView(sWhere))
             {
                 txt.Text = clsView.oModel.HName;
@@ -678,7 +678,7 @@ namespace BLL
         }
         public static void SetGridByWarehouse(DataGridView grdMain, int i, int HWhIDCol, int HWhNumberCol, int HWhNameCol)
         {
-            ClsIF_Warehouse_View clsView = new ClsIF_Warehouse_View();
+            DAL.ClsIF_Warehouse_View clsView = new DAL.ClsIF_Warehouse_View();
             if (clsView.RefreshView())
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
@@ -723,8 +723,8 @@ namespace BLL
 
         public static void SetGridByStockPlaceByWh(DataGridView grdMain, int i, int HWhIDCol, int HStockPlaceIDCol, int HStockPlaceNumberCol, int HStockPlaceNameCol)
         {
-            ClsIF_StockPlace_View clsView = new ClsIF_StockPlace_View();
-            if (clsView.RefreshView())
+            DAL.ClsIF_StockPlace_View clsView = new DAL.ClsIF_StockPlace_View();
+            if (clsView.RefreshViewByWh(ClsPub.isLong(grdMain.Rows[i].Cells[HWhIDCol].Value)))
             {
                 if (clsView.GetInfoByID(clsView.oModel.HItemID))
                 {
@@ -749,7 +749,7 @@ namespace BLL
 
         public static void SetGridByStockPlaceByWh(DataGridView grdMain, int i, int HWhIDCol, int HStockPlaceIDCol, int HStockPlaceNumberCol, int HStockPlaceNameCol, int HSPGroupIDCol, int HSPGroupNameCol, ref string sBackStr)
         {
-            ClsIF_StockPlace_View clsView = new ClsIF_StockPlace_View();
+            DAL.ClsIF_StockPlace_View clsView = new DAL.ClsIF_StockPlace_View();
             ClsIF_StockPlaceGroup_View clsViewGroup = new ClsIF_StockPlaceGroup_View();
             if (ClsPub.isLong(grdMain.Rows[i].Cells[HWhIDCol].Value) == 0)
             {
