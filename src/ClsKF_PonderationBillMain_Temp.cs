@@ -993,7 +993,7 @@ namespace BLL
                 }
                 #endregion
 
-                if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, HQty, ref sErrMsg))
+                if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, sQty, ref sErrMsg))
                 {
                     sErrMsg = "扫描失败！" + sErrMsg;
                     return false;
@@ -1277,7 +1277,7 @@ namespace BLL
             #endregion
 
 
-            if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, HQty, ref sErrMsg))
+            if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, sQty, ref sErrMsg))
             {
                 sErrMsg = "扫描失败！" + sErrMsg;
                 return false;
@@ -1545,7 +1545,7 @@ namespace BLL
                 else if (HSourceName == "收料通知单"
                     && HBillType == "1201")
                 {
-                    DAL.Cls_S_IF_POStockInBill_Lite ms = new DAL.Cls_S_IF_POStockInBill_Lite();
+                    DAL.Cls_S_IF_POInStockBill_Lite ms = new DAL.Cls_S_IF_POInStockBill_Lite();
                     DataSet ds;
                     string sWhere = " Where 单据号 like '%" + SqlStr(sBarCode) + "' and isnull(HBillSubType,0)=12510 ";
                     ds = ms.DisSourceBillList(sWhere);
@@ -1593,7 +1593,7 @@ namespace BLL
 
                 else if (HSourceName == "收料通知单-委外" && HBillType == "1210")
                 {
-                    DAL.Cls_S_IF_POStockInBill_Lite ms = new DAL.Cls_S_IF_POStockInBill_Lite();
+                    DAL.Cls_S_IF_POInStockBill_Lite ms = new DAL.Cls_S_IF_POInStockBill_Lite();
                     DataSet ds;
                     string sWhere = " Where 单据号 like '%" + SqlStr(sBarCode) + "' and isnull(HBillSubType,0)=12511 ";
                     ds = ms.DisSourceBillList(sWhere);
@@ -1859,7 +1859,7 @@ namespace BLL
 
             #endregion
 
-            if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, HQty, ref sErrMsg))
+            if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, sQty, ref sErrMsg))
             {
                 sErrMsg = "扫描失败！" + sErrMsg;
                 return false;
@@ -2210,6 +2210,7 @@ namespace BLL
                 {
                     
                     #region 货主仓库仓位获取
+                    sBarCode = sBarCode.Split(Convert.ToChar("#"))[0];    //临时表中存的是#前的一段
                     if (sXFFlag)    //扫描箱码场景
                     {
                         sBarCode += "-XF";
@@ -2247,6 +2248,7 @@ namespace BLL
                 {
                     
                     #region 货主仓库仓位获取
+                    sBarCode = sBarCode.Split(Convert.ToChar("#"))[0];    //临时表中存的是#前的一段
                     if (sXFFlag)    //扫描箱码场景
                     {
                         sBarCode += "-XF";
@@ -2660,7 +2662,7 @@ namespace BLL
                 else if (HSourceName == "收料通知单"
                     && HBillType == "1201")
                 {
-                    DAL.Cls_S_IF_POStockInBill_Lite ms = new DAL.Cls_S_IF_POStockInBill_Lite();
+                    DAL.Cls_S_IF_POInStockBill_Lite ms = new DAL.Cls_S_IF_POInStockBill_Lite();
                     DataSet ds;
                     string sWhere = " Where 单据号 like '%" + SqlStr(sBarCode) + "' and isnull(HBillSubType,0)=12510 ";
                     ds = ms.DisSourceBillList(sWhere);
@@ -2708,7 +2710,7 @@ namespace BLL
 
                 else if (HSourceName == "收料通知单-委外" && HBillType == "1210")
                 {
-                    DAL.Cls_S_IF_POStockInBill_Lite ms = new DAL.Cls_S_IF_POStockInBill_Lite();
+                    DAL.Cls_S_IF_POInStockBill_Lite ms = new DAL.Cls_S_IF_POInStockBill_Lite();
                     DataSet ds;
                     string sWhere = " Where 单据号 like '%" + SqlStr(sBarCode) + "' and isnull(HBillSubType,0)=12511 ";
                     ds = ms.DisSourceBillList(sWhere);
@@ -3045,7 +3047,7 @@ namespace BLL
                 return false;
             }
 
-            if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, HQty, ref sErrMsg))
+            if (!set_SavePonderationBillMain_Temp_Select_Qty(kMain, sQty, ref sErrMsg))
             {
                 sErrMsg = "扫描失败！" + sErrMsg;
                 return false;
