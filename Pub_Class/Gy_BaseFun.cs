@@ -9,13 +9,13 @@ namespace Pub_Class
     public class Gy_BaseFun
     {
         /// <summary>
-        /// 按列名(或绑定字段、列标题)取列号，没有时返回 -1
+        /// 按列名(或绑定字段、列标题，不分大小写)取列号，没有时返回 -1
         /// </summary>
         public static int Fun_GetCol(string sCol, DataGridView grdMain)
         {
             foreach (DataGridViewColumn oCol in grdMain.Columns)
             {
-                if (oCol.Name == sCol || oCol.DataPropertyName == sCol || oCol.HeaderText == sCol)
+                if (string.Equals(oCol.Name, sCol, StringComparison.OrdinalIgnoreCase) || string.Equals(oCol.DataPropertyName, sCol, StringComparison.OrdinalIgnoreCase) || string.Equals(oCol.HeaderText, sCol, StringComparison.OrdinalIgnoreCase))
                 {
                     return oCol.Index;
                 }

@@ -61,26 +61,12 @@ namespace Tests
         {
             DataTable dtShown = null;
             Point oSeen = Point.Empty;
-            Timer oTimer = new Timer();
-            oTimer.Interval = 100;
-            oTimer.Tick += delegate
+            DialogDriver.Drive<Frm_BaseSelect>(call, delegate(Frm_BaseSelect oFrm)
             {
-                foreach (Form oForm in Application.OpenForms)
-                {
-                    Frm_BaseSelect oFrm = oForm as Frm_BaseSelect;
-                    if (oFrm != null && oFrm.Visible)
-                    {
-                        oTimer.Stop();
-                        dtShown = (DataTable)oFrm.grdMain.DataSource;
-                        oSeen = oFrm.Location;
-                        user(oFrm);
-                        return;
-                    }
-                }
-            };
-            oTimer.Start();
-            call();
-            oTimer.Dispose();
+                dtShown = (DataTable)oFrm.grdMain.DataSource;
+                oSeen = oFrm.Location;
+                user(oFrm);
+            });
             oAt = oSeen;
             return dtShown;
         }
@@ -120,9 +106,7 @@ namespace Tests
 
         private static void Press(Frm_BaseSelect oFrm, Keys key)
         {
-            oFrm.grdMain.Focus();
-            Message oMsg = Message.Create(oFrm.grdMain.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-            oFrm.grdMain.PreProcessMessage(ref oMsg);
+            DialogDriver.Press(oFrm.grdMain, key);
         }
 
         private static DataGridView Grid(int iCols)
