@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using BLL;
+using Pub_Control;
 using Xunit;
 
 namespace Tests
@@ -18,21 +19,15 @@ namespace Tests
 
         static Cls_S_KF_ICInventoryListTests()
         {
-            Item("Gy_Material", 160001, "I16M1");
-            Item("Gy_Material", 160002, "I16M2");
-            Item("Gy_Warehouse", 160011, "I16WH1");
-            Item("Gy_Warehouse", 160012, "I16WH2");
-            Item("Gy_StockPlace", 160021, "I16SP1");
-            Item("Gy_StockPlace", 160022, "I16SP2");
+            PickerDriver.Insert("Gy_Material", 160001, "I16M1", "钢板I16", "2mm", 0, "", "");
+            PickerDriver.Insert("Gy_Material", 160002, "I16M2", "铜管I16", "", 0, "", "");
+            PickerDriver.Insert("Gy_Warehouse", 160011, "I16WH1", "原料仓I16", true);
+            PickerDriver.Insert("Gy_Warehouse", 160012, "I16WH2", "成品仓I16", false);
+            PickerDriver.Insert("Gy_StockPlace", 160021, "I16SP1", "一号位I16", 160011, 0);
+            PickerDriver.Insert("Gy_StockPlace", 160022, "I16SP2", "二号位I16", 160011, 0);
             Stock(160001, 160011, 160021, "I16B1", 7, "I16MTO1");
             Stock(160002, 160011, 160022, "I16B2", 0, "");
             Stock(160001, 160012, 0, "I16B3", 0, "");
-        }
-
-        private static void Item(string sTable, long lID, string sNumber)
-        {
-            new SQLHelper.ClsCN().RunProc("insert into " + sTable + " (HItemID,HNumber,HName) values (@HItemID,@HNumber,@HNumber)",
-                new SqlParameter("@HItemID", lID), new SqlParameter("@HNumber", sNumber));
         }
 
         private static void Stock(long lMat, long lWh, long lSp, string sBatch, long lAux, string sMTONo)
@@ -51,13 +46,13 @@ namespace Tests
         {
             List<string> lShown = new List<string>();
             bool b = false;
-            DialogDriver.Drive<KF_ICInventoryList>(() => b = call(), delegate(KF_ICInventoryList oFrm)
+            PickerDriver.Drive(() => b = call(), delegate(Frm_BaseSelect oFrm)
             {
                 lShown.AddRange(oFrm.grdMain.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["批次"].Value)));
                 int i = aBatch.Length == 0 ? -1 : lShown.IndexOf(aBatch[0]);
                 if (i < 0)
                 {
-                    DialogDriver.Press(oFrm.grdMain, Keys.Escape);
+                    PickerDriver.Press(oFrm, Keys.Escape);
                     return;
                 }
                 oFrm.grdMain.CurrentCell = oFrm.grdMain.Rows[i].Cells[0];
@@ -67,7 +62,7 @@ namespace Tests
                 }
                 if (bEnter)
                 {
-                    DialogDriver.Press(oFrm.grdMain, Keys.Enter);
+                    PickerDriver.Press(oFrm, Keys.Enter);
                 }
                 else
                 {
