@@ -137,13 +137,15 @@ select top 1 case when s.HBillNo is null then 1 else 0 end as HStatus, case when
     isnull(s.HDeptID,0) as HDeptID, isnull(s.HDeptName,'') as HDeptName
 from (select 1 as HOne) o left join IF_SourceBill s on s.HBillNo = @HSourceBillNo and s.HBillType = @HSourceBillType
 go
--- 物料条码的源单：条码档案所记的源单表头
+-- 物料条码的源单表头：条码档案所记的源单，没有时取本单已登记的源单
 create procedure h_p_WMS_BarCode_SourceBillType @HInterID bigint, @HBillType varchar(20), @HBarCode nvarchar(100) as
 select top 1 case when b.HBarCode is null then 1 else 0 end as HStatus, case when b.HBarCode is null then '无效条码' else '' end as HRemark,
     isnull(s.HBillType,'') as HSourceBillType, isnull(s.HBillNo,'') as HSourceBillNo, isnull(s.HSupID,0) as HSupID, isnull(s.HSupName,'') as HSupName,
     isnull(s.HDeptID,0) as HDeptID, isnull(s.HDeptName,'') as HDeptName
 from (select 1 as HOne) o left join Gy_BarCodeBill b on b.HBarCode = @HBarCode
-left join IF_SourceBill s on s.HInterID = b.HSourceInterID and s.HBillType = b.HSourceBillType
+left join IF_SourceBill s on b.HBarCode is not null and ((s.HInterID = b.HSourceInterID and s.HBillType = b.HSourceBillType) or exists (select 1
+    from KF_PonderationBillSource_Temp k where k.HInterID = @HInterID and k.HBillType = @HBillType and k.HSourceInterID = s.HInterID and k.HSourceBillType = s.HBillType))
+order by case when s.HInterID = b.HSourceInterID then 0 else 1 end
 go
 -- 条码对应的源单行：本单登记的源单行中同物料的一行，先取条码所属的行，再取未扫满的行；没有时状态 1
 create procedure h_p_WMS_GetBarCodeSourceInterID @HInterID bigint, @HBarCode nvarchar(100) as
@@ -245,4 +247,21 @@ select top 1 case when @HWhID <> 0 or i.HWHID is not null then 0 else 1 end as H
     case when @HWhID <> 0 then @HWhID else isnull(i.HWHID,0) end as HWHID, case when @HWhID <> 0 then @HSPID else isnull(i.HSPID,0) end as HSPID
 from (select 1 as HOne) o left join Kf_ICInventory i on i.HBarCode = @HBarCode and i.HQty > 0
 order by i.HQty desc
+go
+-- 条码库存(Kf_ICInventory 中有条码的行)：按仓库仓位、按仓库，及按物料的合计
+create view h_v_KF_ICInventoryByBarCodeSP as
+select i.HBarCode, i.HMaterID, m.HNumber as 物料代码, m.HName as 物料名称, i.HWHID, w.HName as 仓库, i.HSPID, p.HName as 仓位, i.HBatchNo, i.HAuxPropID,
+    i.HMTONo, i.HQty
+from Kf_ICInventory i left join Gy_Material m on m.HItemID = i.HMaterID left join Gy_Warehouse w on w.HItemID = i.HWHID
+left join Gy_StockPlace p on p.HItemID = i.HSPID where i.HBarCode <> ''
+go
+create view h_v_KF_ICInventoryByBarCode as
+select HBarCode, HMaterID, 物料代码, 物料名称, HWHID, 仓库, sum(HQty) as HQty from h_v_KF_ICInventoryByBarCodeSP group by HBarCode, HMaterID, 物料代码, 物料名称, HWHID, 仓库
+go
+create view h_v_KF_MaterByBarCodeSP as
+select HMaterID, 物料代码, 物料名称, HWHID, 仓库, HSPID, 仓位, sum(HQty) as HQty, count(*) as 条码数
+from h_v_KF_ICInventoryByBarCodeSP group by HMaterID, 物料代码, 物料名称, HWHID, 仓库, HSPID, 仓位
+go
+create view h_v_KF_MaterByBarCode as
+select HMaterID, 物料代码, 物料名称, HWHID, 仓库, sum(HQty) as HQty, count(*) as 条码数 from h_v_KF_ICInventoryByBarCodeSP group by HMaterID, 物料代码, 物料名称, HWHID, 仓库
 go

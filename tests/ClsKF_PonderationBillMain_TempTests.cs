@@ -1,0 +1,416 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using BLL;
+using Xunit;
+using static Tests.PickerDriver;
+
+namespace Tests
+{
+    /// <summary>
+    /// Scanning into the temporary bill (ClsKF_PonderationBillMain_Temp) and the barcode look-up (ClsGy_BarCodeBill_View)
+    /// through the real DAL and the SQL Server stand-in. Each test works on its own bill IDs.
+    /// </summary>
+    public class ClsKF_PonderationBillMain_TempTests
+    {
+        static readonly ClsKF_PonderationBillMain_Temp oTemp = new ClsKF_PonderationBillMain_Temp();
+
+        static ClsKF_PonderationBillMain_TempTests()
+        {
+            Insert("Gy_Material", 900001, "I9M1", "钢板I9", "", 0, "", "");
+            Insert("Gy_Warehouse", 900011, "I9WH1", "原料仓I9", true);
+            Insert("Gy_Warehouse", 900012, "I9WH2", "成品仓I9", false);
+            Insert("Gy_StockPlace", 900021, "I9SP1", "一号位I9", 900011, 0);
+            Insert("Gy_StockPlace", 900022, "I9SP2", "二号位I9", 900011, 0);
+            Insert("IF_Warehouse", 900011, "I9WH1", "原料仓I9", true, 900041);
+            Insert("IF_Warehouse", 900012, "I9WH2", "成品仓I9", false, 900041);
+            Insert("IF_StockPlace", 900021, "I9SP1", "一号位I9", 900011, 0, 900041);
+            Insert("IF_Department", 900031, "I9D1", "仓储部I9", 900041);
+            Insert("Xt_ORGANIZATIONS", 900041, "I9ORG", "本厂I9");
+            Src(900101, 1, "POOI9001", "1102", 900001, 30);
+            Src(900101, 2, "POOI9001", "1102", 900002, 5);
+            Src(900102, 1, "RCVI9001", "1103", 900001, 8, 12510);
+            Src(900103, 1, "SEOI9001", "1401", 900001, 2);
+            Src(900111, 1, "ICMI9001", "3710", 900001, 50, 0, 0, 900012);
+            Src(900121, 1, "SOUTI9001", "1205", 900001, 1, 0, 0, 0, "EXP9");
+            Src(900131, 1, "PPBI9001", "3720", 900002, 100, 0, 2);
+            Bar("I9U1", "唯一条码", 900001, 10, 900101, 1, "POOI9001", "1102");
+            Bar("I9U2", "唯一条码", 900001, 10);
+            Bar("I9U3", "唯一条码", 900001, 10);
+            Bar("I9U4", "唯一条码", 900001, 10);
+            Bar("I9B1", "批次条码", 900001, 10);
+            Bar("I9P1", "唯一条码", 900001, 5, 900111, 1, "ICMI9001", "3710");
+            Bar("I9P2", "唯一条码", 900001, 5, 900111, 1, "ICMI9001", "3710");
+            Bar("I9P3", "唯一条码", 900001, 5, 900111, 1, "ICMI9001", "3710");
+            Bar("I9S1", "唯一条码", 900001, 1);
+            Bar("I9S2", "唯一条码", 900002, 1);
+            Bar("I9C1", "唯一条码", 900001, 3);
+            Bar("I9T1", "托盘条码", 0, 0);
+            Bar("I9T1A", "唯一条码", 900001, 4, 0, 0, "", "", "I9T1");
+            Bar("I9T1B", "唯一条码", 900002, 6, 0, 0, "", "", "I9T1");
+            Bar("I9N1", "唯一条码", 900002, 2, 900101, 2, "POOI9001", "1102");
+            Bar("I9N2", "唯一条码", 900002, 3, 900101, 2, "POOI9001", "1102");
+            Bar("I9H1", "唯一条码", 900003, 4);
+            Stock("I9U3", 900001, 900011, 900021, 8);
+            Stock("I9H1", 900003, 900011, 900021, 4);
+            Stock("I9H2", 900003, 900011, 900022, 6);
+            Stock("I9K1", 900003, 900013, 0, 9);
+        }
+
+        private static void Src(long lID, long lEntry, string sNo, string sType, long lMat, double dQty, int iSub = 0, double dUnit = 0, long lWh = 0, string sExpress = "")
+        {
+            Insert("IF_SourceBill", lID, lEntry, sNo, sType, iSub, DateTime.Today, 900051, "供应商I9", 900031, "仓储部I9", lMat, 0, "", dQty, dUnit, lWh, sExpress);
+        }
+
+        private static void Bar(string sCode, string sType, long lMat, double dQty, long lSrc = 0, long lEntry = 0, string sSrcNo = "", string sSrcType = "", string sTray = "")
+        {
+            Insert("Gy_BarCodeBill", sCode, sType, lMat, 0, 1, dQty, "", "", lSrc, lEntry, sSrcNo, sSrcType, 900041, 900041, sTray);
+        }
+
+        private static void Stock(string sCode, long lMat, long lWh, long lSP, double dQty)
+        {
+            new SQLHelper.ClsCN().RunProc("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HQty,HBarCode) values (@m,@w,@s,@q,@b)", new SqlParameter("@m", lMat),
+                new SqlParameter("@w", lWh), new SqlParameter("@s", lSP), new SqlParameter("@q", dQty), new SqlParameter("@b", sCode));
+        }
+
+        private static void Param(string sKey, string sValue)
+        {
+            new SQLHelper.ClsCN().RunProc("update Xt_SystemParameter set HValue=@v where HKey=@k", new SqlParameter("@v", sValue), new SqlParameter("@k", sKey));
+        }
+
+        private static DataTable Rows(long lBill, string sType)
+        {
+            string sErr = "";
+            return oTemp.GetKf_PonderationBillMainDetails_Temp(lBill, sType, " order by HItemID", ref sErr).Tables[0];
+        }
+
+        private static object[] Cells(DataSet ds, params string[] aCols)
+        {
+            return Cells(ds.Tables[0], aCols);
+        }
+
+        private static object[] Cells(DataTable dt, params string[] aCols)
+        {
+            return dt.Rows.Cast<DataRow>().SelectMany(r => aCols.Select(c => (object)Convert.ToString(r[c] is decimal ? Convert.ToDouble(r[c]) : r[c])))
+                .ToArray();
+        }
+
+        private static Model.ClsKF_PonderationBillMain_Temp Row(long lBill, string sType, string sCode, long lMat, long lSrc = 0, long lEntry = 0)
+        {
+            return new Model.ClsKF_PonderationBillMain_Temp { HInterID = lBill, HBillNo = "I9-" + lBill, HBillType = sType, HBarCode = sCode, HMaterID = lMat, HQty = 2,
+                HWhID = 900012, HSourceInterID = lSrc, HSourceEntryID = lEntry };
+        }
+
+        private static Model.ClsKf_ICStockBill_WMS In(string sCode, long lBill, string sType, double dQty, bool bSource, ref string sErr)
+        {
+            return oTemp.get_CheckTypeByBarCode(sCode, lBill, sType, "I9-" + lBill, "I9", 900011, 900021, dQty, false, bSource, "", "", 900041, ref sErr);
+        }
+
+        private static Model.ClsKf_ICStockBill_WMS Out(string sCode, long lBill, string sType, long lWh, long lSP, ref string sErr)
+        {
+            return oTemp.get_CheckTypeByBarCode_Out(sCode, lBill, sType, "I9-" + lBill, "I9", lWh, lSP, 0, false, false, "", "", 900041, ref sErr);
+        }
+
+        private static Model.ClsKf_ICStockBill_WMS All(string sCode, long lBill, string sType, bool bSource, string sExpress, ref string sErr)
+        {
+            return oTemp.get_CheckTypeByBarCode_All(sCode, lBill, sType, "I9-" + lBill, "I9", 900011, 900021, 0, false, bSource, "", "", 900041, sExpress, ref sErr);
+        }
+
+        private static Model.ClsKf_ICStockBill_WMS Mul(string sCode, long lBill, bool bXF, bool bJDP, ref string sErr)
+        {
+            return oTemp.get_CheckTypeByBarCode_MulSource(sCode, lBill, "1202", "I9-" + lBill, "I9", 900011, 900021, 0, false, "3710", 900041, bXF, bJDP, ref sErr);
+        }
+
+        [Fact]
+        public void OneKeyScanTellsWarehouseStockPlaceDepartmentAndSourceBill()
+        {
+            string sErr = "";
+            Param("WMS_OneKeyMode", "Y");
+            try
+            {
+                Model.ClsKf_ICStockBill_WMS o = In("WHS900011", 900201, "1201", 0, false, ref sErr);
+                Assert.Equal(new object[] { "仓库条码", 900011L, "原料仓I9", true }, new object[] { o.HBarType, o.HWhID, o.HWhName, o.HSPFlag });
+                o = Out("SPS900021", 900201, "1205", 0, 0, ref sErr);
+                Assert.Equal(new object[] { "仓位条码", "一号位I9", 900011L, "原料仓I9" }, new object[] { o.HBarType, o.HSPName, o.HWhID, o.HWhName });
+                o = All("DPT900031", 900201, "1202", false, "", ref sErr);
+                Assert.Equal(new object[] { "部门条码", 900031L, "I9D1" }, new object[] { o.HBarType, o.HDeptID, o.HDeptNumber });
+                Assert.Null(In("WHSX1", 900201, "1201", 0, false, ref sErr));
+                Assert.Equal("错误的仓库条码！", sErr);
+
+                o = In("POOI9001", 900201, "1201", 0, false, ref sErr);
+                Assert.Equal(new object[] { "源单条码", "POOI9001", "1102", 900051L, "仓储部I9" }, new object[] { o.HBarType, o.HSourceBillNo, o.HSourceBillType, o.HSupID, o.HDeptName });
+                Assert.Equal("RCVI9001", In("RCVI9001", 900202, "1201", 0, false, ref sErr).HSourceBillNo);
+                Assert.Equal("SEOI9001", Out("SEOI9001", 900203, "1205", 0, 0, ref sErr).HSourceBillNo);
+                Assert.Equal("ICMI9001", All("ICMI9001", 900204, "1202", false, "", ref sErr).HSourceBillNo);
+                Assert.Null(In("POOI9001", 900201, "1201", 0, true, ref sErr));
+                Assert.Equal("明细信息列表已有扫码记录，不允许多次扫描源单条码！", sErr);
+                Assert.Null(In("POOI9001", 900201, "1202", 0, false, ref sErr));
+                Assert.Equal("所扫源单条码不属于此模块源单范围！", sErr);
+                Assert.Null(Mul("POOI9001", 900201, false, false, ref sErr));
+                Assert.Equal("多源单模块，无须扫描源单条码！", sErr);
+            }
+            finally
+            {
+                Param("WMS_OneKeyMode", "N");
+            }
+        }
+
+        [Fact]
+        public void MaterialScanTakesTheSourceLineAndTheBarcodeQuantity()
+        {
+            string sErr = "";
+            Model.ClsKf_ICStockBill_WMS o = In("I9U1", 900301, "1201", 0, false, ref sErr);
+            Assert.Equal(new object[] { "POOI9001", "1102", "供应商I9" }, new object[] { o.HSourceBillNo, o.HSourceBillType, o.HSupName });
+            Assert.NotNull(In("I9U2", 900301, "1201", 50, false, ref sErr));
+            Assert.Equal(new object[] { "I9U1", "10", "30", "1", "1102", "900011", "I9U2", "10", "30", "1", "1102", "900011" },
+                Cells(Rows(900301, "1201"), "HBarCode", "HQty", "HQtyMust", "HSourceEntryID", "HSourceBillType", "HWhID"));
+
+            sErr = "";
+            Assert.NotNull(Out("I9U3", 900302, "1204", 0, 0, ref sErr));
+            Assert.Equal("库存不足，已获取实际库存数量！", sErr);
+            Assert.Equal(new object[] { "8", "900011", "900021" }, Cells(Rows(900302, "1204"), "HQty", "HWhID", "HStockPlaceID"));
+        }
+
+        [Fact]
+        public void ScanRefusesUnknownRepeatedAndOutOfStockBarcodes()
+        {
+            string sErr = "";
+            Assert.Null(In("I9NONE", 900311, "1201", 0, false, ref sErr));
+            Assert.Equal("扫描失败！无效条码", sErr);
+            Assert.NotNull(In("I9U2", 900311, "1201", 0, false, ref sErr));
+            Assert.Null(In("I9U2", 900311, "1201", 0, false, ref sErr));
+            Assert.EndsWith("存在相同条码，请勿重复扫描！", sErr);
+            Assert.Null(Out("I9U4", 900312, "1204", 0, 0, ref sErr));
+            Assert.Equal("扫描失败！无库存！", sErr);
+            Assert.Null(Out("I9B1", 900312, "1204", 900011, 0, ref sErr));
+            Assert.Equal("扫描失败！仓位没有选择！", sErr);
+            Assert.Equal(1, Rows(900311, "1201").Rows.Count);
+            Assert.Equal(0, Rows(900312, "1204").Rows.Count);
+        }
+
+        [Fact]
+        public void MultiSourceScanReadsBackTheSavedRow()
+        {
+            string sErr = "";
+            Model.ClsKf_ICStockBill_WMS o = Mul("I9P1#20240101", 900401, false, false, ref sErr);
+            Assert.NotNull(o);
+            Assert.Equal(new object[] { "本厂I9", "原料仓I9", "一号位I9" }, new object[] { o.HOWNERNAME, o.HWhName, o.HSPName });
+            Assert.Equal(900012, Mul("I9P2", 900401, true, false, ref sErr).HWhID);
+            Param("WMS_JDPWHID", "900012");
+            try
+            {
+                Assert.Equal("成品仓I9", Mul("I9P3", 900401, false, true, ref sErr).HWhName);
+            }
+            finally
+            {
+                Param("WMS_JDPWHID", "");
+            }
+            Assert.Equal(new object[] { "I9P1", "ICMI9001", "I9P2-XF", "ICMI9001", "I9P3", "ICMI9001" }, Cells(Rows(900401, "1202"), "HBarCode", "HSourceBillNo"));
+            Assert.Null(Mul("I9U1", 900401, false, false, ref sErr));
+            Assert.Equal("扫描失败！条码源单信息错误，所扫条码源单类型必须为生产订单！", sErr);
+        }
+
+        [Fact]
+        public void CompanySalesOutAndReturnScansGoThroughTheProcedures()
+        {
+            string sErr = "";
+            Param("WMS_CampanyName", "altatia");
+            Param("Kf_SellOutBill_MulSourceBill", "Y");
+            try
+            {
+                Model.ClsKf_ICStockBill_WMS o = All("SEOI9001", 900501, "1205", false, "", ref sErr);
+                Assert.Equal(new object[] { "源单条码", "SEOI9001", "1401" }, new object[] { o.HBarType, o.HSourceBillNo, o.HSourceBillType });
+                Assert.NotNull(All("I9S1", 900501, "1205", true, "", ref sErr));
+                Assert.Null(All("I9S2", 900501, "1205", true, "", ref sErr));
+                Assert.Equal("！条码物料不在源单中！", sErr);
+                Assert.True(oTemp.set_SavePonderationBillMain_Temp_DifferentMater_RalnoTix("I9S2", 900501, "1205", "I9-900501", "I9", 900011, 900021, false, 900041, ref sErr));
+                Assert.Equal(new object[] { "I9S1", "SEOI9001", "I9S2", "SEOI9001" }, Cells(Rows(900501, "1205"), "HBarCode", "HSourceBillNo"));
+
+                Assert.Equal("SOUTI9001", All("I9S1", 900502, "1247", false, "EXP9", ref sErr).HSourceBillNo);
+                Assert.Null(All("I9S1", 900503, "1247", false, "NOEXP", ref sErr));
+                Assert.Equal(new object[] { "I9S1", "900121" }, Cells(Rows(900502, "1247"), "HBarCode", "HSourceInterID"));
+            }
+            finally
+            {
+                Param("WMS_CampanyName", "");
+                Param("Kf_SellOutBill_MulSourceBill", "N");
+            }
+        }
+
+        [Fact]
+        public void PreparedAndTrayRowsAreAddedOnce()
+        {
+            string sErr = "";
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp(Row(900601, "1203", "I9C1", 900001), ref sErr));
+            Assert.False(oTemp.set_SavePonderationBillMain_Temp(Row(900601, "1203", "I9C1", 900001), ref sErr));
+            Assert.Equal("存在相同条码，请勿重复扫描！", sErr);
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9T1", 0), 0, ref sErr));
+            Assert.False(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9T1", 0), 0, ref sErr));
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9B1", 900001), 7, ref sErr));
+            Assert.False(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9NONE", 900001), 7, ref sErr));
+            Assert.Equal("无效条码", sErr);
+            Assert.Equal(new object[] { "I9C1", "2", "I9T1A", "4", "I9T1B", "6", "I9B1", "7" }, Cells(Rows(900601, "1203"), "HBarCode", "HQty"));
+        }
+
+        [Fact]
+        public void SourceBillsAreRegisteredOnceAndFillRows()
+        {
+            string sErr = "";
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900701, "I9-900701", "1201", "POOI9001", "1102", "蓝字", ref sErr));
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900701, "I9-900701", "1201", "POOI9001", "1102", "蓝字", ref sErr));
+            Assert.False(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900701, "I9-900701", "1201", "POOI9999", "1102", "蓝字", ref sErr));
+            Assert.Equal("源单不存在！", sErr);
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_MateOut(900702, "I9-900702", "1204", "PPBI9001", "3720", "蓝字", "I9", 3, 1, ref sErr));
+            bool b = false;
+            Assert.Equal(6, new ClsGy_BarCodeBill_View().get_InfoByBarCode_Source("I9N1", 900702, ref b, ref sErr).HinitQty);
+
+            Assert.False(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900101,2" }, ref sErr));
+            Assert.Equal("唯一条码不支持免扫码功能，批量生成失败，请扫码出库！", sErr);
+            Param("Kf_MateOutBill_AutoBarCode", "Y");
+            try
+            {
+                Assert.False(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 0, 0, 0, 0, new[] { "900101,2" }, ref sErr));
+                Assert.Equal("仓库没有选择，请先选择仓库！", sErr);
+                Assert.False(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900131,1" }, ref sErr));
+                Assert.StartsWith("条码档案中不存在自动生成的条码", sErr);
+                Assert.True(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900101,2", "" }, ref sErr));
+            }
+            finally
+            {
+                Param("Kf_MateOutBill_AutoBarCode", "N");
+            }
+            Assert.Equal(new object[] { "I9N1", "5", "I9N2", "5" }, Cells(Rows(900701, "1201"), "HBarCode", "HQtyMust"));
+            Assert.Equal(2, new SQLHelper.ClsCN().RunProcReturn("select * from KF_PonderationBillSource_Temp where HInterID=900701", "t").Tables[0].Rows.Count);
+
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast_ChangeBox(900704, "I9-900704", "1205", "I9-900701", "1201", "蓝字", 900701, "I9-900701", "I9", ref sErr));
+            Assert.Equal(new object[] { "I9N1", "900701", "I9N2", "900701" }, Cells(Rows(900704, "1205"), "HBarCode", "HSourceInterID"));
+            Assert.Equal(2, oTemp.GetKf_PonderationBillMain_TempList_ChangeBox("1201", " and HInterID=900701").Tables[0].Rows.Count);
+            Assert.True(oTemp.set_UpDatePonderationBillMain_Temp_HRelationInterID(900701, "1201", ref sErr));
+            Assert.Equal(0, oTemp.GetKf_PonderationBillMain_TempList_ChangeBox("1201", " and HInterID=900701", ref sErr).Tables[0].Rows.Count);
+
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_CheckStcok(900705, "I9-900705", "1260", 900013, 0, ref sErr));
+            Assert.Equal(new object[] { "I9K1", "9" }, Cells(oTemp.GetKf_PonderationBillMain_Temp_CheckStcok(900705, "1260", "", ref sErr).Tables[0], "HBarCode", "HQtyMust"));
+        }
+
+        [Fact]
+        public void RowsWithoutBarcodeAreSetOrAdded()
+        {
+            string sErr = "";
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900801, "I9-900801", "1203", "POOI9001", "1102", "蓝字", ref sErr));
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.True(oTemp.set_SavePonderationBillMain_Temp_ChangGui(900801, 900001, 0, "", 900011, 900021, 0, 0, "B9", 900101, 1, "", "1203", 2, ref sErr));
+            }
+            Assert.Equal(new object[] { "2", "POOI9001", "30", "2", "POOI9001", "30" }, Cells(Rows(900801, "1203"), "HQty", "HSourceBillNo", "HQtyMust"));
+            Assert.True(oTemp.set_ClearPonderationBillMain_Temp_ChangGui(900801, 900001, 0, "", 900011, 900021, 0, 0, "B9", 900101, 1, "", "1203", 5, ref sErr));
+            Assert.Equal(new object[] { "5" }, Cells(Rows(900801, "1203"), "HQty"));
+        }
+
+        [Fact]
+        public void RowsAreDeletedByBarcodeSourceOrWholeBill()
+        {
+            string sErr = "";
+            foreach (Model.ClsKF_PonderationBillMain_Temp o in new[] { Row(900901, "1203", "I9E1", 900001, 900101, 1), Row(900901, "1203", "I9E2", 900002, 900101, 2),
+                Row(900901, "1203", "I9E3", 900001, 900111, 1), Row(900901, "1203", "I9E4", 900001, 900111, 1) })
+            {
+                Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(o, ref sErr));
+            }
+            Assert.True(oTemp.set_DelPonderationBillMain_Temp_BarCode(900901, "I9E1", "1203", ref sErr));
+            Assert.Equal("删除成功！", sErr);
+            Assert.True(oTemp.set_DelPonderationBillMain_Temp_InterIDAndSource(900901, 900002, 0, "", 900101, 2, "1203", ref sErr));
+            Assert.True(oTemp.set_DelPonderationBillMain_Temp_SourceInterID(900901, 900111, "1202", ref sErr));
+            Assert.Equal(new object[] { "I9E3", "I9E4" }, Cells(Rows(900901, "1203"), "HBarCode"));
+            Assert.True(oTemp.set_DelPonderationBillMain_Temp_SourceInterID(900901, 900111, "1203", ref sErr));
+            Assert.Equal(0, Rows(900901, "1203").Rows.Count);
+
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(Row(900902, "1203", "I9E5", 900001), ref sErr));
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900902, "I9-900902", "1203", "POOI9001", "1102", "蓝字", ref sErr));
+            Assert.True(oTemp.DeleteBillList(900902, ref sErr));
+            Assert.Equal(0, Rows(900902, "1203").Rows.Count);
+            Assert.Equal(0, new SQLHelper.ClsCN().RunProcReturn("select * from KF_PonderationBillSource_Temp where HInterID=900902", "t").Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void RowsLinesAndSumsAreRead()
+        {
+            string sErr = "";
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(901001, "I9-901001", "1203", "POOI9001", "1102", "蓝字", ref sErr));
+            foreach (Model.ClsKF_PonderationBillMain_Temp o in new[] { Row(901001, "1203", "I9G1", 900001, 900101, 1), Row(901001, "1203", "I9G2", 900001, 900101, 1),
+                Row(901001, "1203", "I9G3", 900002, 900101, 2) })
+            {
+                Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(o, ref sErr));
+            }
+            DataTable dt = oTemp.GetKf_PonderationBillMain_Temp(901001, "1203", " order by HMaterID", ref sErr).Tables[0];
+            Assert.Equal(new object[] { "900001", "4", "2", "钢板I9", "900002", "2", "1", "" }, Cells(dt, "HMaterID", "HQty", "件数", "物料名称"));
+            dt = oTemp.GetKf_PonderationBillMain_Temp_Sum(901001, "1203", " and HMaterID=900001", ref sErr).Tables[0];
+            Assert.Equal(new object[] { "4", "30" }, Cells(dt, "HQty", "HQtyMust"));
+            dt = oTemp.GetBarCode_Temp(901001, 900001, 0, "", 900012, 0, 0, 0, "", 900101, 1, "1203", " order by HBarCode", ref sErr).Tables[0];
+            Assert.Equal(new object[] { "I9G1", "成品仓I9", "I9G2", "成品仓I9" }, Cells(dt, "HBarCode", "仓库"));
+            Assert.Equal(3, oTemp.GetKf_PonderationBillMain_TempList("1203", " and HInterID=901001").Tables[0].Rows.Count);
+            Assert.Null(oTemp.GetKf_PonderationBillMain_TempList("1203", " and HNoSuchColumn=1", ref sErr));
+            Assert.Contains("HNoSuchColumn", sErr);
+        }
+
+        [Fact]
+        public void InventoryIsLookedUpByBarcodeAndMaterial()
+        {
+            string sErr = "";
+            Assert.Equal(new object[] { "4" }, Cells(oTemp.Get_ICInventoryByBarCodeList("I9H1", 900011, 900021, ""), "HQty"));
+            Assert.Equal(new object[] { "6", "原料仓I9" }, Cells(oTemp.GetICInventoryByBarCode_View(" and HBarCode='I9H2'", ref sErr), "HQty", "仓库"));
+            Assert.Equal(new object[] { "4", "一号位I9", "6", "二号位I9" }, Cells(oTemp.GetICInventoryByBarCodeSP_View(" and HMaterID=900003 and HWHID=900011"
+                + " order by HSPID", ref sErr), "HQty", "仓位"));
+            Assert.Equal(new object[] { "10", "2" }, Cells(oTemp.GetMaterByBarCode_View(" and HMaterID=900003 and HWHID=900011", ref sErr), "HQty", "条码数"));
+            Assert.Equal(new object[] { "4", "6" }, Cells(oTemp.GetMaterByBarCodeSP_View(" and HMaterID=900003 and HWHID=900011 order by HSPID", ref sErr), "HQty"));
+            Assert.Equal(2, oTemp.Get_ICInventoryByMaterID(900003, 900011, "", ref sErr).Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void StockAndBillQuantitiesAreChecked()
+        {
+            string sErr = "";
+            double dRel = 0;
+            Assert.True(oTemp.Get_CheckQtyByBarCode("I9H1", 900011, 900021, 0, "", "", 3, ref dRel));
+            Assert.False(oTemp.Get_CheckQtyByBarCode("I9H1", 900011, 900021, 0, "", "", 5, ref dRel, ref sErr));
+            Assert.Equal(4, dRel);
+            long lWh = 0, lSP = 0;
+            Assert.True(oTemp.Get_CheckQtyByBarCode_GetWhAndSP(901201, "1204", "I9H2", ref lWh, ref lSP, 2, ref dRel));
+            Assert.Equal(new long[] { 900011, 900022 }, new[] { lWh, lSP });
+            Assert.False(oTemp.Get_CheckQtyByBarCode_GetWhAndSP(901201, "1204", "I9H2", ref lWh, ref lSP, 7, ref dRel));
+            Assert.Equal(6, dRel);
+
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(Row(901201, "1204", "I9H2", 900003), ref sErr));
+            Assert.True(oTemp.Get_CheckQtyByBarCodeBill(901201, "1204", "", "I9H2", ref dRel));
+            Assert.Equal(2, dRel);
+            Assert.False(oTemp.Get_CheckQtyByBarCodeBill(901201, "1204", "", "I9H1", ref dRel, ref sErr));
+
+            double dQty = 1;
+            Assert.False(oTemp.Get_IsBarCodeQty("I9H1", "1201", false, ref dQty, ref sErr));
+            Assert.Equal("该条码已在库，不能重复入库！", sErr);
+            dQty = 9;
+            Assert.True(oTemp.Get_IsBarCodeQty("I9H1", "1204", false, ref dQty, ref sErr) && oTemp.Get_IsBarCodeQty("I9H1", "1201", true, ref dQty, ref sErr));
+            Assert.Equal(4, dQty);
+            Assert.False(oTemp.Get_IsBarCodeQty("I9U4", "1205", false, ref dQty, ref sErr));
+            Assert.Equal("无库存！", sErr);
+        }
+
+        [Fact]
+        public void BarcodeResolvesToItsRecordAndSourceLine()
+        {
+            string sErr = "x";
+            ClsGy_BarCodeBill_View oView = new ClsGy_BarCodeBill_View();
+            Model.ClsGy_BarCodeBill_WMS_Model_View o = oView.get_InfoByBarCode("I9U1", ref sErr);
+            Assert.Equal(new object[] { "唯一条码", 900001L, 10.0, 900041L, "" }, new object[] { o.HBarCodeType, o.HMaterID, o.HQty, o.HOWNERID, sErr });
+            Assert.Null(oView.get_InfoByBarCode("I9NONE", ref sErr));
+            Assert.Equal("无效条码", sErr);
+
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(901101, "I9-901101", "1201", "POOI9001", "1102", "蓝字", ref sErr));
+            bool b = false;
+            o = oView.get_InfoByBarCode_Source("I9U2", 901101, ref b, ref sErr);
+            Assert.Equal(new object[] { true, "POOI9001", 900101L, 1L, 30.0 }, new object[] { b, o.HSourceBillNo, o.HSourceInterID, o.HSourceEntryID, o.HinitQty });
+            b = false;
+            Assert.Equal("I9U2", oView.get_InfoByBarCode_Source("I9U2", 901102, ref b, ref sErr).HBarCode);
+            Assert.False(b);
+        }
+    }
+}
