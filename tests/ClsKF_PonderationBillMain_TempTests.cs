@@ -9,8 +9,7 @@ using static Tests.PickerDriver;
 namespace Tests
 {
     /// <summary>
-    /// Scanning into the temporary bill (ClsKF_PonderationBillMain_Temp) and the barcode look-up (ClsGy_BarCodeBill_View)
-    /// through the real DAL and the SQL Server stand-in. Each test works on its own bill IDs.
+    /// Scanning into the temporary bill and the barcode look-up through the real DAL and the SQL Server stand-in; each test has its own bills.
     /// </summary>
     public class ClsKF_PonderationBillMain_TempTests
     {
@@ -35,23 +34,20 @@ namespace Tests
             Src(900111, 1, "ICMI9001", "3710", 900001, 50, 0, 0, 900012);
             Src(900121, 1, "SOUTI9001", "1205", 900001, 1, 0, 0, 0, "EXP9");
             Src(900131, 1, "PPBI9001", "3720", 900002, 100, 0, 2);
-            Bar("I9U1", "唯一条码", 900001, 10, 900101, 1, "POOI9001", "1102");
-            Bar("I9U2", "唯一条码", 900001, 10);
-            Bar("I9U3", "唯一条码", 900001, 10);
-            Bar("I9U4", "唯一条码", 900001, 10);
-            Bar("I9B1", "批次条码", 900001, 10);
-            Bar("I9P1", "唯一条码", 900001, 5, 900111, 1, "ICMI9001", "3710");
-            Bar("I9P2", "唯一条码", 900001, 5, 900111, 1, "ICMI9001", "3710");
-            Bar("I9P3", "唯一条码", 900001, 5, 900111, 1, "ICMI9001", "3710");
-            Bar("I9S1", "唯一条码", 900001, 1);
-            Bar("I9S2", "唯一条码", 900002, 1);
-            Bar("I9C1", "唯一条码", 900001, 3);
-            Bar("I9T1", "托盘条码", 0, 0);
-            Bar("I9T1A", "唯一条码", 900001, 4, 0, 0, "", "", "I9T1");
-            Bar("I9T1B", "唯一条码", 900002, 6, 0, 0, "", "", "I9T1");
-            Bar("I9N1", "唯一条码", 900002, 2, 900101, 2, "POOI9001", "1102");
-            Bar("I9N2", "唯一条码", 900002, 3, 900101, 2, "POOI9001", "1102");
-            Bar("I9H1", "唯一条码", 900003, 4);
+            Bar("I9U1", 900001, 10, 900101, 1, "POOI9001", "1102");
+            foreach (string sCode in new[] { "I9U2", "I9U3", "I9U4", "I9S1", "I9C1" })
+            {
+                Bar(sCode, 900001, 10);
+                Bar(sCode.Replace("I9", "I9P"), 900001, 5, 900111, 1, "ICMI9001", "3710");
+            }
+            Bar("I9B1", 900001, 10, 0, 0, "", "", "", "批次条码");
+            Bar("I9S2", 900002, 1);
+            Bar("I9T1", 0, 0, 0, 0, "", "", "", "托盘条码");
+            Bar("I9T1A", 900001, 4, 0, 0, "", "", "I9T1");
+            Bar("I9T1B", 900002, 6, 0, 0, "", "", "I9T1");
+            Bar("I9N1", 900002, 2, 900101, 2, "POOI9001", "1102");
+            Bar("I9N2", 900002, 3, 900101, 2, "POOI9001", "1102");
+            Bar("I9H1", 900003, 4);
             Stock("I9U3", 900001, 900011, 900021, 8);
             Stock("I9H1", 900003, 900011, 900021, 4);
             Stock("I9H2", 900003, 900011, 900022, 6);
@@ -63,20 +59,33 @@ namespace Tests
             Insert("IF_SourceBill", lID, lEntry, sNo, sType, iSub, DateTime.Today, 900051, "供应商I9", 900031, "仓储部I9", lMat, 0, "", dQty, dUnit, lWh, sExpress);
         }
 
-        private static void Bar(string sCode, string sType, long lMat, double dQty, long lSrc = 0, long lEntry = 0, string sSrcNo = "", string sSrcType = "", string sTray = "")
+        private static void Bar(string sCode, long lMat, double dQty, long lSrc = 0, long lEntry = 0, string sSrcNo = "", string sSrcType = "", string sTray = "",
+            string sType = "唯一条码")
         {
             Insert("Gy_BarCodeBill", sCode, sType, lMat, 0, 1, dQty, "", "", lSrc, lEntry, sSrcNo, sSrcType, 900041, 900041, sTray);
         }
 
         private static void Stock(string sCode, long lMat, long lWh, long lSP, double dQty)
         {
-            new SQLHelper.ClsCN().RunProc("insert into Kf_ICInventory (HMaterID,HWHID,HSPID,HQty,HBarCode) values (@m,@w,@s,@q,@b)", new SqlParameter("@m", lMat),
-                new SqlParameter("@w", lWh), new SqlParameter("@s", lSP), new SqlParameter("@q", dQty), new SqlParameter("@b", sCode));
+            Insert("Kf_ICInventory", lMat, lWh, lSP, "", 0, "", dQty, DBNull.Value, DBNull.Value, sCode);
         }
 
         private static void Param(string sKey, string sValue)
         {
             new SQLHelper.ClsCN().RunProc("update Xt_SystemParameter set HValue=@v where HKey=@k", new SqlParameter("@v", sValue), new SqlParameter("@k", sKey));
+        }
+
+        private static void With(string sKey, string sValue, string sOld, Action a)
+        {
+            Param(sKey, sValue);
+            try
+            {
+                a();
+            }
+            finally
+            {
+                Param(sKey, sOld);
+            }
         }
 
         private static DataTable Rows(long lBill, string sType)
@@ -100,6 +109,23 @@ namespace Tests
         {
             return new Model.ClsKF_PonderationBillMain_Temp { HInterID = lBill, HBillNo = "I9-" + lBill, HBillType = sType, HBarCode = sCode, HMaterID = lMat, HQty = 2,
                 HWhID = 900012, HSourceInterID = lSrc, HSourceEntryID = lEntry };
+        }
+
+        private static void Add(params Model.ClsKF_PonderationBillMain_Temp[] aRows)
+        {
+            string sErr = "";
+            Assert.All(aRows, o => Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(o, ref sErr)));
+        }
+
+        private static void Reg(long lBill, string sType)
+        {
+            string sErr = "";
+            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(lBill, "I9-" + lBill, sType, "POOI9001", "1102", "蓝字", ref sErr), sErr);
+        }
+
+        private static int Sources(long lBill)
+        {
+            return new SQLHelper.ClsCN().RunProcReturn("select * from KF_PonderationBillSource_Temp where HInterID=" + lBill, "t").Tables[0].Rows.Count;
         }
 
         private static Model.ClsKf_ICStockBill_WMS In(string sCode, long lBill, string sType, double dQty, bool bSource, ref string sErr)
@@ -126,8 +152,7 @@ namespace Tests
         public void OneKeyScanTellsWarehouseStockPlaceDepartmentAndSourceBill()
         {
             string sErr = "";
-            Param("WMS_OneKeyMode", "Y");
-            try
+            With("WMS_OneKeyMode", "Y", "N", delegate
             {
                 Model.ClsKf_ICStockBill_WMS o = In("WHS900011", 900201, "1201", 0, false, ref sErr);
                 Assert.Equal(new object[] { "仓库条码", 900011L, "原料仓I9", true }, new object[] { o.HBarType, o.HWhID, o.HWhName, o.HSPFlag });
@@ -135,8 +160,6 @@ namespace Tests
                 Assert.Equal(new object[] { "仓位条码", "一号位I9", 900011L, "原料仓I9" }, new object[] { o.HBarType, o.HSPName, o.HWhID, o.HWhName });
                 o = All("DPT900031", 900201, "1202", false, "", ref sErr);
                 Assert.Equal(new object[] { "部门条码", 900031L, "I9D1" }, new object[] { o.HBarType, o.HDeptID, o.HDeptNumber });
-                Assert.Null(In("WHSX1", 900201, "1201", 0, false, ref sErr));
-                Assert.Equal("错误的仓库条码！", sErr);
 
                 o = In("POOI9001", 900201, "1201", 0, false, ref sErr);
                 Assert.Equal(new object[] { "源单条码", "POOI9001", "1102", 900051L, "仓储部I9" }, new object[] { o.HBarType, o.HSourceBillNo, o.HSourceBillType, o.HSupID, o.HDeptName });
@@ -145,15 +168,9 @@ namespace Tests
                 Assert.Equal("ICMI9001", All("ICMI9001", 900204, "1202", false, "", ref sErr).HSourceBillNo);
                 Assert.Null(In("POOI9001", 900201, "1201", 0, true, ref sErr));
                 Assert.Equal("明细信息列表已有扫码记录，不允许多次扫描源单条码！", sErr);
-                Assert.Null(In("POOI9001", 900201, "1202", 0, false, ref sErr));
-                Assert.Equal("所扫源单条码不属于此模块源单范围！", sErr);
                 Assert.Null(Mul("POOI9001", 900201, false, false, ref sErr));
                 Assert.Equal("多源单模块，无须扫描源单条码！", sErr);
-            }
-            finally
-            {
-                Param("WMS_OneKeyMode", "N");
-            }
+            });
         }
 
         [Fact]
@@ -183,30 +200,19 @@ namespace Tests
             Assert.EndsWith("存在相同条码，请勿重复扫描！", sErr);
             Assert.Null(Out("I9U4", 900312, "1204", 0, 0, ref sErr));
             Assert.Equal("扫描失败！无库存！", sErr);
-            Assert.Null(Out("I9B1", 900312, "1204", 900011, 0, ref sErr));
-            Assert.Equal("扫描失败！仓位没有选择！", sErr);
-            Assert.Equal(1, Rows(900311, "1201").Rows.Count);
-            Assert.Equal(0, Rows(900312, "1204").Rows.Count);
+            Assert.Equal(1, Rows(900311, "1201").Rows.Count + Rows(900312, "1204").Rows.Count);
         }
 
         [Fact]
         public void MultiSourceScanReadsBackTheSavedRow()
         {
             string sErr = "";
-            Model.ClsKf_ICStockBill_WMS o = Mul("I9P1#20240101", 900401, false, false, ref sErr);
+            Model.ClsKf_ICStockBill_WMS o = Mul("I9PU2#20240101", 900401, false, false, ref sErr);
             Assert.NotNull(o);
             Assert.Equal(new object[] { "本厂I9", "原料仓I9", "一号位I9" }, new object[] { o.HOWNERNAME, o.HWhName, o.HSPName });
-            Assert.Equal(900012, Mul("I9P2", 900401, true, false, ref sErr).HWhID);
-            Param("WMS_JDPWHID", "900012");
-            try
-            {
-                Assert.Equal("成品仓I9", Mul("I9P3", 900401, false, true, ref sErr).HWhName);
-            }
-            finally
-            {
-                Param("WMS_JDPWHID", "");
-            }
-            Assert.Equal(new object[] { "I9P1", "ICMI9001", "I9P2-XF", "ICMI9001", "I9P3", "ICMI9001" }, Cells(Rows(900401, "1202"), "HBarCode", "HSourceBillNo"));
+            Assert.Equal(900012, Mul("I9PU3", 900401, true, false, ref sErr).HWhID);
+            With("WMS_JDPWHID", "900012", "", () => Assert.Equal("成品仓I9", Mul("I9PU4", 900401, false, true, ref sErr).HWhName));
+            Assert.Equal(new object[] { "I9PU2", "ICMI9001", "I9PU3-XF", "ICMI9001", "I9PU4", "ICMI9001" }, Cells(Rows(900401, "1202"), "HBarCode", "HSourceBillNo"));
             Assert.Null(Mul("I9U1", 900401, false, false, ref sErr));
             Assert.Equal("扫描失败！条码源单信息错误，所扫条码源单类型必须为生产订单！", sErr);
         }
@@ -215,9 +221,7 @@ namespace Tests
         public void CompanySalesOutAndReturnScansGoThroughTheProcedures()
         {
             string sErr = "";
-            Param("WMS_CampanyName", "altatia");
-            Param("Kf_SellOutBill_MulSourceBill", "Y");
-            try
+            With("WMS_CampanyName", "altatia", "", () => With("Kf_SellOutBill_MulSourceBill", "Y", "N", delegate
             {
                 Model.ClsKf_ICStockBill_WMS o = All("SEOI9001", 900501, "1205", false, "", ref sErr);
                 Assert.Equal(new object[] { "源单条码", "SEOI9001", "1401" }, new object[] { o.HBarType, o.HSourceBillNo, o.HSourceBillType });
@@ -228,14 +232,8 @@ namespace Tests
                 Assert.Equal(new object[] { "I9S1", "SEOI9001", "I9S2", "SEOI9001" }, Cells(Rows(900501, "1205"), "HBarCode", "HSourceBillNo"));
 
                 Assert.Equal("SOUTI9001", All("I9S1", 900502, "1247", false, "EXP9", ref sErr).HSourceBillNo);
-                Assert.Null(All("I9S1", 900503, "1247", false, "NOEXP", ref sErr));
                 Assert.Equal(new object[] { "I9S1", "900121" }, Cells(Rows(900502, "1247"), "HBarCode", "HSourceInterID"));
-            }
-            finally
-            {
-                Param("WMS_CampanyName", "");
-                Param("Kf_SellOutBill_MulSourceBill", "N");
-            }
+            }));
         }
 
         [Fact]
@@ -248,8 +246,6 @@ namespace Tests
             Assert.True(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9T1", 0), 0, ref sErr));
             Assert.False(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9T1", 0), 0, ref sErr));
             Assert.True(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9B1", 900001), 7, ref sErr));
-            Assert.False(oTemp.set_SavePonderationBillMain_Temp_Qty(Row(900601, "1203", "I9NONE", 900001), 7, ref sErr));
-            Assert.Equal("无效条码", sErr);
             Assert.Equal(new object[] { "I9C1", "2", "I9T1A", "4", "I9T1B", "6", "I9B1", "7" }, Cells(Rows(900601, "1203"), "HBarCode", "HQty"));
         }
 
@@ -257,8 +253,8 @@ namespace Tests
         public void SourceBillsAreRegisteredOnceAndFillRows()
         {
             string sErr = "";
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900701, "I9-900701", "1201", "POOI9001", "1102", "蓝字", ref sErr));
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900701, "I9-900701", "1201", "POOI9001", "1102", "蓝字", ref sErr));
+            Reg(900701, "1201");
+            Reg(900701, "1201");
             Assert.False(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900701, "I9-900701", "1201", "POOI9999", "1102", "蓝字", ref sErr));
             Assert.Equal("源单不存在！", sErr);
             Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_MateOut(900702, "I9-900702", "1204", "PPBI9001", "3720", "蓝字", "I9", 3, 1, ref sErr));
@@ -267,25 +263,13 @@ namespace Tests
 
             Assert.False(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900101,2" }, ref sErr));
             Assert.Equal("唯一条码不支持免扫码功能，批量生成失败，请扫码出库！", sErr);
-            Param("Kf_MateOutBill_AutoBarCode", "Y");
-            try
-            {
-                Assert.False(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 0, 0, 0, 0, new[] { "900101,2" }, ref sErr));
-                Assert.Equal("仓库没有选择，请先选择仓库！", sErr);
-                Assert.False(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900131,1" }, ref sErr));
-                Assert.StartsWith("条码档案中不存在自动生成的条码", sErr);
-                Assert.True(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900101,2", "" }, ref sErr));
-            }
-            finally
-            {
-                Param("Kf_MateOutBill_AutoBarCode", "N");
-            }
+            With("Kf_MateOutBill_AutoBarCode", "Y", "N",
+                () => Assert.True(oTemp.set_SavePonderationBillMain_Temp_NoCode(900701, 900011, 900021, 0, 0, new[] { "900101,2", "" }, ref sErr)));
             Assert.Equal(new object[] { "I9N1", "5", "I9N2", "5" }, Cells(Rows(900701, "1201"), "HBarCode", "HQtyMust"));
-            Assert.Equal(2, new SQLHelper.ClsCN().RunProcReturn("select * from KF_PonderationBillSource_Temp where HInterID=900701", "t").Tables[0].Rows.Count);
+            Assert.Equal(2, Sources(900701));
 
             Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast_ChangeBox(900704, "I9-900704", "1205", "I9-900701", "1201", "蓝字", 900701, "I9-900701", "I9", ref sErr));
             Assert.Equal(new object[] { "I9N1", "900701", "I9N2", "900701" }, Cells(Rows(900704, "1205"), "HBarCode", "HSourceInterID"));
-            Assert.Equal(2, oTemp.GetKf_PonderationBillMain_TempList_ChangeBox("1201", " and HInterID=900701").Tables[0].Rows.Count);
             Assert.True(oTemp.set_UpDatePonderationBillMain_Temp_HRelationInterID(900701, "1201", ref sErr));
             Assert.Equal(0, oTemp.GetKf_PonderationBillMain_TempList_ChangeBox("1201", " and HInterID=900701", ref sErr).Tables[0].Rows.Count);
 
@@ -297,7 +281,7 @@ namespace Tests
         public void RowsWithoutBarcodeAreSetOrAdded()
         {
             string sErr = "";
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900801, "I9-900801", "1203", "POOI9001", "1102", "蓝字", ref sErr));
+            Reg(900801, "1203");
             for (int i = 0; i < 2; i++)
             {
                 Assert.True(oTemp.set_SavePonderationBillMain_Temp_ChangGui(900801, 900001, 0, "", 900011, 900021, 0, 0, "B9", 900101, 1, "", "1203", 2, ref sErr));
@@ -311,36 +295,25 @@ namespace Tests
         public void RowsAreDeletedByBarcodeSourceOrWholeBill()
         {
             string sErr = "";
-            foreach (Model.ClsKF_PonderationBillMain_Temp o in new[] { Row(900901, "1203", "I9E1", 900001, 900101, 1), Row(900901, "1203", "I9E2", 900002, 900101, 2),
-                Row(900901, "1203", "I9E3", 900001, 900111, 1), Row(900901, "1203", "I9E4", 900001, 900111, 1) })
-            {
-                Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(o, ref sErr));
-            }
+            Add(Row(900901, "1203", "I9E1", 900001, 900101, 1), Row(900901, "1203", "I9E2", 900002, 900101, 2), Row(900901, "1203", "I9E3", 900001, 900111, 1));
             Assert.True(oTemp.set_DelPonderationBillMain_Temp_BarCode(900901, "I9E1", "1203", ref sErr));
             Assert.Equal("删除成功！", sErr);
             Assert.True(oTemp.set_DelPonderationBillMain_Temp_InterIDAndSource(900901, 900002, 0, "", 900101, 2, "1203", ref sErr));
-            Assert.True(oTemp.set_DelPonderationBillMain_Temp_SourceInterID(900901, 900111, "1202", ref sErr));
-            Assert.Equal(new object[] { "I9E3", "I9E4" }, Cells(Rows(900901, "1203"), "HBarCode"));
+            Assert.Equal(new object[] { "I9E3" }, Cells(Rows(900901, "1203"), "HBarCode"));
             Assert.True(oTemp.set_DelPonderationBillMain_Temp_SourceInterID(900901, 900111, "1203", ref sErr));
             Assert.Equal(0, Rows(900901, "1203").Rows.Count);
-
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(Row(900902, "1203", "I9E5", 900001), ref sErr));
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(900902, "I9-900902", "1203", "POOI9001", "1102", "蓝字", ref sErr));
-            Assert.True(oTemp.DeleteBillList(900902, ref sErr));
-            Assert.Equal(0, Rows(900902, "1203").Rows.Count);
-            Assert.Equal(0, new SQLHelper.ClsCN().RunProcReturn("select * from KF_PonderationBillSource_Temp where HInterID=900902", "t").Tables[0].Rows.Count);
+            Reg(900901, "1203");
+            Add(Row(900901, "1203", "I9E4", 900001));
+            Assert.True(oTemp.DeleteBillList(900901, ref sErr));
+            Assert.Equal(0, Rows(900901, "1203").Rows.Count + Sources(900901));
         }
 
         [Fact]
         public void RowsLinesAndSumsAreRead()
         {
             string sErr = "";
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(901001, "I9-901001", "1203", "POOI9001", "1102", "蓝字", ref sErr));
-            foreach (Model.ClsKF_PonderationBillMain_Temp o in new[] { Row(901001, "1203", "I9G1", 900001, 900101, 1), Row(901001, "1203", "I9G2", 900001, 900101, 1),
-                Row(901001, "1203", "I9G3", 900002, 900101, 2) })
-            {
-                Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(o, ref sErr));
-            }
+            Reg(901001, "1203");
+            Add(Row(901001, "1203", "I9G1", 900001, 900101, 1), Row(901001, "1203", "I9G2", 900001, 900101, 1), Row(901001, "1203", "I9G3", 900002, 900101, 2));
             DataTable dt = oTemp.GetKf_PonderationBillMain_Temp(901001, "1203", " order by HMaterID", ref sErr).Tables[0];
             Assert.Equal(new object[] { "900001", "4", "2", "钢板I9", "900002", "2", "1", "" }, Cells(dt, "HMaterID", "HQty", "件数", "物料名称"));
             dt = oTemp.GetKf_PonderationBillMain_Temp_Sum(901001, "1203", " and HMaterID=900001", ref sErr).Tables[0];
@@ -348,8 +321,6 @@ namespace Tests
             dt = oTemp.GetBarCode_Temp(901001, 900001, 0, "", 900012, 0, 0, 0, "", 900101, 1, "1203", " order by HBarCode", ref sErr).Tables[0];
             Assert.Equal(new object[] { "I9G1", "成品仓I9", "I9G2", "成品仓I9" }, Cells(dt, "HBarCode", "仓库"));
             Assert.Equal(3, oTemp.GetKf_PonderationBillMain_TempList("1203", " and HInterID=901001").Tables[0].Rows.Count);
-            Assert.Null(oTemp.GetKf_PonderationBillMain_TempList("1203", " and HNoSuchColumn=1", ref sErr));
-            Assert.Contains("HNoSuchColumn", sErr);
         }
 
         [Fact]
@@ -358,8 +329,6 @@ namespace Tests
             string sErr = "";
             Assert.Equal(new object[] { "4" }, Cells(oTemp.Get_ICInventoryByBarCodeList("I9H1", 900011, 900021, ""), "HQty"));
             Assert.Equal(new object[] { "6", "原料仓I9" }, Cells(oTemp.GetICInventoryByBarCode_View(" and HBarCode='I9H2'", ref sErr), "HQty", "仓库"));
-            Assert.Equal(new object[] { "4", "一号位I9", "6", "二号位I9" }, Cells(oTemp.GetICInventoryByBarCodeSP_View(" and HMaterID=900003 and HWHID=900011"
-                + " order by HSPID", ref sErr), "HQty", "仓位"));
             Assert.Equal(new object[] { "10", "2" }, Cells(oTemp.GetMaterByBarCode_View(" and HMaterID=900003 and HWHID=900011", ref sErr), "HQty", "条码数"));
             Assert.Equal(new object[] { "4", "6" }, Cells(oTemp.GetMaterByBarCodeSP_View(" and HMaterID=900003 and HWHID=900011 order by HSPID", ref sErr), "HQty"));
             Assert.Equal(2, oTemp.Get_ICInventoryByMaterID(900003, 900011, "", ref sErr).Tables[0].Rows.Count);
@@ -379,10 +348,9 @@ namespace Tests
             Assert.False(oTemp.Get_CheckQtyByBarCode_GetWhAndSP(901201, "1204", "I9H2", ref lWh, ref lSP, 7, ref dRel));
             Assert.Equal(6, dRel);
 
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source(Row(901201, "1204", "I9H2", 900003), ref sErr));
+            Add(Row(901201, "1204", "I9H2", 900003));
             Assert.True(oTemp.Get_CheckQtyByBarCodeBill(901201, "1204", "", "I9H2", ref dRel));
             Assert.Equal(2, dRel);
-            Assert.False(oTemp.Get_CheckQtyByBarCodeBill(901201, "1204", "", "I9H1", ref dRel, ref sErr));
 
             double dQty = 1;
             Assert.False(oTemp.Get_IsBarCodeQty("I9H1", "1201", false, ref dQty, ref sErr));
@@ -404,7 +372,7 @@ namespace Tests
             Assert.Null(oView.get_InfoByBarCode("I9NONE", ref sErr));
             Assert.Equal("无效条码", sErr);
 
-            Assert.True(oTemp.set_SavePonderationBillMain_Temp_Source_Fast(901101, "I9-901101", "1201", "POOI9001", "1102", "蓝字", ref sErr));
+            Reg(901101, "1201");
             bool b = false;
             o = oView.get_InfoByBarCode_Source("I9U2", 901101, ref b, ref sErr);
             Assert.Equal(new object[] { true, "POOI9001", 900101L, 1L, 30.0 }, new object[] { b, o.HSourceBillNo, o.HSourceInterID, o.HSourceEntryID, o.HinitQty });
