@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 
 namespace Pub_Class
@@ -49,6 +51,11 @@ namespace Pub_Class
         /// </summary>
         public static string CurUserName = "";
 
+        /// <summary>
+        /// 当前登录组织(Xt_ORGANIZATIONS.HItemID)
+        /// </summary>
+        public static long HOrgID = 0;
+
         private static string sIPAddress;
 
         /// <summary>
@@ -85,6 +92,55 @@ namespace Pub_Class
             DataSet ds = new ClsSqlHelper().RunProcReturn("exec h_p_Xt_CreateBillID @HBillType", "Xt_BillID", ref sErr,
                 new SqlParameter("@HBillType", sBillType));
             return ds == null ? 0 : isLong(ds.Tables[0].Rows[0][0]);
+        }
+
+        /// <summary>
+        /// 取某单据类型的下一个内码(同 CreateBillID)
+        /// </summary>
+        public static long CreateBillID_Prod(string sBillType, ref string sErr)
+        {
+            return CreateBillID(sBillType, ref sErr);
+        }
+
+        /// <summary>
+        /// 取某单据类型的下一个单据号(单据类型 + 6 位流水号)；bUpdate 为 false 时只取不占用；失败返回 ""，错误信息在 sErr
+        /// </summary>
+        public static string CreateBillCode_Prod(string sBillType, ref string sErr, bool bUpdate)
+        {
+            DataSet ds = new ClsSqlHelper().RunProcReturn("exec h_p_Xt_CreateBillCode @HBillType,@HUpdate", "Xt_BillCode", ref sErr,
+                new SqlParameter("@HBillType", sBillType), new SqlParameter("@HUpdate", bUpdate ? 1 : 0));
+            return ds == null ? "" : sBillType + isLong(ds.Tables[0].Rows[0][0]).ToString("000000");
+        }
+
+        /// <summary>
+        /// 用户(用户名 Czymc)经所属角色是否有模块 sModRightName 的 iRightType 类权限；bShowMsg 时没有权限要提示；查询失败时抛出异常
+        /// </summary>
+        public static bool Security_Log(string sModRightName, int iRightType, bool bShowMsg, string sUserName)
+        {
+            DataSet ds = new ClsSqlHelper().RunProcReturn("select r.GroupId from System_UserGroupModRight r"
+                + " join System_UserGroupInfo g on g.GroupId=r.GroupId join Gy_Czygl u on u.Czybm=g.UserId"
+                + " where u.Czymc=@Czymc and r.HModRightName=@HModRightName and r.HRightType=@HRightType", "System_UserGroupModRight", ref sExeReturnInfo,
+                new SqlParameter("@Czymc", sUserName), new SqlParameter("@HModRightName", sModRightName), new SqlParameter("@HRightType", iRightType));
+            if (ds == null)
+            {
+                throw new Exception(sExeReturnInfo);
+            }
+            if (ds.Tables[0].Rows.Count == 0 && bShowMsg)
+            {
+                MessageBox.Show("您没有[" + sModRightName + "]的权限！");
+            }
+            return ds.Tables[0].Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// 密码的存储形式(Gy_Czygl.Czmm)：UTF-8 文本的 MD5，32 位十六进制
+        /// </summary>
+        public static string StrToPsd(string sPsd)
+        {
+            using (MD5 oMD5 = MD5.Create())
+            {
+                return BitConverter.ToString(oMD5.ComputeHash(Encoding.UTF8.GetBytes(sPsd ?? ""))).Replace("-", "");
+            }
         }
 
         /// <summary>

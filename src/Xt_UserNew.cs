@@ -907,9 +907,9 @@ namespace BLL
             string filter = "";
             filter = " and HUSEORGID = " + HOrgID.ToString() + "";
             ClsBaseSelect_InterFace.SetTextByWarehouse(txtHWhID, filter);
-            // The two warehouse links must differ, and they are compared by their Tag IDs; a clash
+            // A picked warehouse must differ from the other link, compared by their Tag IDs; a clash
             // clears this box's text and keeps the other box as it was.
-            if (txtHWhID.Tag.ToString() == txtHSCWH.Tag.ToString())
+            if (txtHWhID.Text != "" && txtHWhID.Tag.ToString() == txtHSCWH.Tag.ToString())
             {
                 MessageBox.Show("对应仓库不能与调入仓库相同！");
                 txtHWhID.Text = "";
@@ -938,7 +938,7 @@ namespace BLL
             ClsBaseSelect_InterFace.SetTextByWarehouse(txtHSCWH, filter);
             // Same check as the other warehouse button, with the roles reversed: this time the
             // transfer-in warehouse is the one cleared.
-            if (txtHSCWH.Tag.ToString() == txtHWhID.Tag.ToString())
+            if (txtHSCWH.Text != "" && txtHSCWH.Tag.ToString() == txtHWhID.Tag.ToString())
             {
                 MessageBox.Show("调入仓库不能与对应仓库相同！");
                 txtHSCWH.Text = "";

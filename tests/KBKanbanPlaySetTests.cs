@@ -10,6 +10,7 @@ using BLL;
 using Pub_Class;
 using SQLHelper;
 using Xunit;
+using static Tests.FormDriver;
 
 namespace Tests
 {
@@ -20,7 +21,6 @@ namespace Tests
     /// </summary>
     public class KBKanbanPlaySetTests : IDisposable
     {
-        private const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly string sOtherIP = "T" + DateTime.Now.Ticks;
         private readonly List<string> lMsg = new List<string>();
         private readonly System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer();
@@ -28,15 +28,7 @@ namespace Tests
         public KBKanbanPlaySetTests()
         {
             oTimer.Interval = 50;
-            oTimer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    lMsg.Add((string)f.GetType().GetField("msgbox_text", Priv).GetValue(f));
-                    foreach (Control c in f.Controls)
-                        if (c is Button && c.Text == "OK") ((Button)c).PerformClick();
-                }
-            };
+            oTimer.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) Answer(f, lMsg); };
             oTimer.Start();
         }
 
@@ -45,18 +37,6 @@ namespace Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is KB_KanbanPlaySet || f is Xt_AccountPeriod || f is Frm_SQLInfo).ToList())
                 f.Close();
             oTimer.Stop();
-        }
-
-        private static T Get<T>(object o, string sName)
-        {
-            return (T)o.GetType().GetField(sName, Priv).GetValue(o);
-        }
-
-        private static void Pump(Func<bool> fDone)
-        {
-            DateTime t = DateTime.Now.AddSeconds(10);
-            while (!fDone() && DateTime.Now < t) { Application.DoEvents(); Thread.Sleep(10); }
-            Application.DoEvents();
         }
 
         // Stores a playlist (HSNO, board, time, ...) for an address directly, as an earlier save would have.
@@ -101,12 +81,6 @@ namespace Tests
             Assert.True(grd.BeginEdit(true));
             grd.EditingControl.Text = s;
             grd.EndEdit();
-        }
-
-        private static void Click(Form frm, string sName)
-        {
-            Get<Button>(frm, sName).PerformClick();
-            Application.DoEvents();
         }
 
         private static Form Board(Form frm) { return Get<Form>(frm, "frm"); }

@@ -9,6 +9,7 @@ using BLL;
 using Pub_Class;
 using SQLHelper;
 using Xunit;
+using static Tests.FormDriver;
 
 namespace Tests
 {
@@ -18,7 +19,6 @@ namespace Tests
     /// </summary>
     public class XtSystemParameterTests : IDisposable
     {
-        private const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
         private static int iSeq;
         private readonly string sKey = "T" + DateTime.Now.Ticks.ToString().Substring(8) + "_" + (++iSeq);
         private readonly List<string> lMsg = new List<string>();
@@ -37,15 +37,7 @@ namespace Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    lMsg.Add((string)f.GetType().GetField("msgbox_text", Priv).GetValue(f));
-                    foreach (Control c in f.Controls)
-                    {
-                        if (c is Button && c.Text == "OK") { ((Button)c).PerformClick(); return; }
-                    }
-                }
-                else if (f.Visible && !lForms.Contains(f) && fDialog(f))
+                if (FormDriver.Answer(f, lMsg) || (f.Visible && !lForms.Contains(f) && fDialog(f)))
                 {
                     return;
                 }
@@ -58,18 +50,6 @@ namespace Tests
             oTimer.Stop();
         }
 
-        private static T Get<T>(object o, string sName)
-        {
-            return (T)o.GetType().GetField(sName, Priv).GetValue(o);
-        }
-
-        private static void Pump(Func<bool> fDone)
-        {
-            DateTime t = DateTime.Now.AddSeconds(10);
-            while (!fDone() && DateTime.Now < t) { Application.DoEvents(); Thread.Sleep(10); }
-            Application.DoEvents();
-        }
-
         private Xt_SystemParameter Open()
         {
             Xt_SystemParameter frm = new Xt_SystemParameter();
@@ -80,13 +60,6 @@ namespace Tests
         }
 
         private static DataGridView Grid(Form frm) { return Get<DataGridView>(frm, "grdMain"); }
-
-        private static void Click(Form frm, string sName)
-        {
-            object o = Get<object>(frm, sName);
-            if (o is ToolStripItem) ((ToolStripItem)o).PerformClick(); else ((Button)o).PerformClick();
-            Application.DoEvents();
-        }
 
         private static List<DataGridViewRow> Rows(Form frm, string sHKey)
         {

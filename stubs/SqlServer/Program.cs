@@ -25,7 +25,8 @@
 // T-SQL rewrites applied to every statement (Tsql.cs): top N -> limit N, isnull( -> ifnull(,
 // scope_identity()/@@identity -> last_insert_rowid(), @@rowcount -> changes(); getdate(), concat(...) and len()
 // are registered functions (getdate() gives the text 'yyyy-MM-dd HH:mm:ss.fff'); with(nolock) and the like,
-// N'..' prefixes, "db.." and "dbo." prefixes and SET options are dropped; begin tran/commit/rollback work.
+// N'..' prefixes, "db.." and "dbo." prefixes and SET options are dropped; a number run into a keyword (5where)
+// gets its space; begin tran/commit/rollback work.
 // Not handled: + between strings, DECLARE/IF/WHILE, temp tables, dynamic SQL, output parameters, statements
 // in one batch that are not separated by ";".
 using System;

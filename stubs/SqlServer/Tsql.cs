@@ -31,6 +31,7 @@ namespace SqlServer
             new[] { @"\bisnull\s*\(", "ifnull(" },
             new[] { @"\bscope_identity\s*\(\s*\)|@@identity\b", "last_insert_rowid()" },
             new[] { @"@@rowcount\b", "changes()" },
+            new[] { @"(?<![\w.])(\d+)(?=(where|and|or|order|group)\b)", "$1 " },
             new[] { @"\bset\s+(nocount|xact_abort|ansi_\w+|quoted_identifier|arithabort|concat_null_yields_null|numeric_roundabort|implicit_transactions|fmtonly|no_browsetable|statistics\s+\w+)\s+(on|off)\b", "" },
             new[] { @"\bset\s+(transaction\s+isolation\s+level\s+(read\s+\w+|repeatable\s+read|serializable|snapshot)|(textsize|rowcount|lock_timeout|datefirst|deadlock_priority|language|dateformat)\s+[-\w]+)", "" },
         };
