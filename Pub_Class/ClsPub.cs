@@ -56,6 +56,14 @@ namespace Pub_Class
         /// </summary>
         public static long HOrgID = 0;
 
+        /// <summary>
+        /// CLOUD 接口的登录信息(GetCLOUDLoginInfo 读入)：地址、数据中心、用户名、密码
+        /// </summary>
+        public static string sCLOUDUrl = "";
+        public static string sCLOUDAcc = "";
+        public static string sCLOUDUseName = "";
+        public static string sCLOUDPsd = "";
+
         private static string sIPAddress;
 
         /// <summary>
@@ -130,6 +138,41 @@ namespace Pub_Class
                 MessageBox.Show("您没有[" + sModRightName + "]的权限！");
             }
             return ds.Tables[0].Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// 读入 CLOUD 接口的登录信息：地址、数据中心取自系统参数 WMS_CLOUDUrl、WMS_CLOUDAccID，用户名、密码取自当前用户
+        /// (Gy_Czygl 的 HCloudUserName、HCloudUserPsd，密码可为空，由 CLOUD 登录判断)；缺少时返回 false，原因在 sErrMsg
+        /// </summary>
+        public static bool GetCLOUDLoginInfo(ref string sErrMsg)
+        {
+            ClsXt_SystemParameter oSystemParameter = new ClsXt_SystemParameter();
+            if (!oSystemParameter.ShowBill(ref sErrMsg))
+            {
+                sErrMsg = "获取系统参数失败！" + sErrMsg;
+                return false;
+            }
+            DataSet ds = new ClsSqlHelper().RunProcReturn("select HCloudUserName, HCloudUserPsd from Gy_Czygl where Czymc=@Czymc", "Gy_Czygl", ref sErrMsg,
+                new SqlParameter("@Czymc", CurUserName));
+            if (ds == null)
+            {
+                return false;
+            }
+            sCLOUDUrl = oSystemParameter.omodel.WMS_CLOUDUrl;
+            sCLOUDAcc = oSystemParameter.omodel.WMS_CLOUDAccID;
+            sCLOUDUseName = ds.Tables[0].Rows.Count == 0 ? "" : isStrNull(ds.Tables[0].Rows[0]["HCloudUserName"]).Trim();
+            sCLOUDPsd = ds.Tables[0].Rows.Count == 0 ? "" : isStrNull(ds.Tables[0].Rows[0]["HCloudUserPsd"]);
+            if (sCLOUDUrl == "" || sCLOUDAcc == "")
+            {
+                sErrMsg = "系统参数没有设置CLOUD地址(WMS_CLOUDUrl)或数据中心(WMS_CLOUDAccID)！";
+                return false;
+            }
+            if (sCLOUDUseName == "")
+            {
+                sErrMsg = "用户[" + CurUserName + "]没有设置CLOUD用户名！";
+                return false;
+            }
+            return true;
         }
 
         /// <summary>

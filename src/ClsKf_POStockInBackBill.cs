@@ -156,7 +156,7 @@ namespace BLL
                       + ",\"FConfirmDate\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FConfirmDate"]) + "\""
                       + ",\"FScanBox\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FScanBox"]) + "\""
                       + ",\"FCDateOffsetUnit\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FCDateOffsetUnit"]) + "\""
-                      + ", \"FCDateOffsetValue\":" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FCDateOffsetValue"]) + ",\"FPURMRBFIN\":{\"FSettleOrgId\":" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0][" FPURMRBFIN"]) + ",\"FAcceptorContactID\":" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FAcceptorContactID"])
+                      + ", \"FCDateOffsetValue\":" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FCDateOffsetValue"]) + ",\"FPURMRBFIN\":{\"FSettleOrgId\":" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FPURMRBFIN"]) + "},\"FAcceptorContactID\":" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FAcceptorContactID"])
                       + ",\"FProviderContactID\":{\"FCONTACTNUMBER\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FProviderContactID"]) + "\"},\"FInStockFin\":{\"FSettleOrgId\":{\"FNumber\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FSettleOrgId"]) + "\"}"
                       + ",\"FSettleTypeId\":{\"FNumber\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FSettleTypeId"]) + "\"}"
                       + ", \"FPayConditionId\":{\"FNumber\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[0].Rows[0]["FPayConditionId"]) + "\"}"
@@ -232,7 +232,7 @@ namespace BLL
                         + ",\"FBeforeDisPriceQty\":" + Pub_Class.ClsPub.isStrNull(od.Tables[1].Rows[i]["FBeforeDisPriceQty"])
                         + ", \"FInStockEntry_Link\": [ {  \"FInStockEntry_Link_FRuleId\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[1].Rows[i]["FInStockEntry_Link_FRuleId"]) + "\" ,  \"FInStockEntry_Link_FRuleId\":\"" + Pub_Class.ClsPub.isStrNull(od.Tables[1].Rows[i]["FInStockEntry_Link_FRuleId"])
                         + "\" ,  \"FInStockEntry_Link_FSBillId\":" + Pub_Class.ClsPub.isStrNull(od.Tables[1].Rows[i]["FInStockEntry_Link_FSBillId"])
-                        + " ,  \"FInStockEntry_Link_FSId\":" + Pub_Class.ClsPub.isStrNull(od.Tables[1].Rows[i]["FInStockEntry_Link_FSId"]) + "  } ] },  ";
+                        + " ,  \"FInStockEntry_Link_FSId\":" + Pub_Class.ClsPub.isStrNull(od.Tables[1].Rows[i]["FInStockEntry_Link_FSId"]) + "  } ] }  ";
                 }
 
                 string FDATA1 = "  ]  }}";

@@ -75,7 +75,7 @@ namespace Tests
             new SQLHelper.ClsCN().RunProc("update Xt_SystemParameter set HValue=@v where HKey=@k", new SqlParameter("@v", sValue), new SqlParameter("@k", sKey));
         }
 
-        private static void With(string sKey, string sValue, string sOld, Action a)
+        internal static void With(string sKey, string sValue, string sOld, Action a)
         {
             Param(sKey, sValue);
             try

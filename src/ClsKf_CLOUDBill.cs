@@ -1,0 +1,82 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Model;
+using Kingdee.BOS.WebApi.Client;
+
+namespace BLL
+{
+    /// <summary>
+    /// 单据经 CLOUD 接口保存、提交、审核(CLOUD 模式的单据保存，各单据的 Save*_CLD 共用)
+    /// </summary>
+    public class ClsKf_CLOUDBill
+    {
+        /// <summary>
+        /// 执行 sProcName HInterID,'HBillNo'(结果集 0 表头一行、1 表体各行，列名即字段名，每格是可直接写入 JSON 的值)，
+        /// 以 oMain 的单据号、日期和表头各列、表体各列(sEntryKey)构造单据，在表单 sFormId 上保存、提交、审核；失败时原因在 sErrMsg
+        /// </summary>
+        public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sErrMsg)
+        {
+            SQLHelper.ClsCN oConn = new SQLHelper.ClsCN();
+            try
+            {
+                DataSet od = oConn.RunProcReturn("exec " + sProcName + " @HInterID,@HBillNo", sProcName, ref Pub_Class.ClsPub.sExeReturnInfo,
+                    new SqlParameter("@HInterID", oMain.HInterID), new SqlParameter("@HBillNo", oMain.HBillNo));
+                if (od == null || od.Tables[0].Rows.Count == 0 || od.Tables[1].Rows.Count == 0)
+                {
+                    sErrMsg = "获取子表信息失败！";
+                    return false;
+                }
+                string FDATAZB = "";
+                foreach (DataRow dr in od.Tables[1].Rows)
+                {
+                    FDATAZB = FDATAZB + (FDATAZB == "" ? "" : ",") + "{" + Fields(dr) + "}";
+                }
+                string ForderData = "{\"Creator\":\"\",\"NeedUpDateFields\":[],\"NeedReturnFields\":[],\"IsDeleteEntry\":\"True\",\"SubSystemId\":\"\",\"IsVerifyBaseDataField\":\"false\",\"IsEntryBatchFill\":\"True\",\"Model\":{"
+                    + "\"FBillNo\":\"" + oMain.HBillNo + "\",\"FDate\":\"" + oMain.HDate.ToString("yyyy-MM-dd") + "\"," + Fields(od.Tables[0].Rows[0])
+                    + ",\"" + sEntryKey + "\":[" + FDATAZB + "]}}";
+
+                //登录云星空系统，保存、提交、审核
+                if (Pub_Class.ClsPub.GetCLOUDLoginInfo(ref Pub_Class.ClsPub.sExeReturnInfo) == false)
+                {
+                    sErrMsg = Pub_Class.ClsPub.sExeReturnInfo;
+                    return false;
+                }
+                ApiClient oSeesion = new ApiClient(Pub_Class.ClsPub.sCLOUDUrl);
+                if (oSeesion.Login(Pub_Class.ClsPub.sCLOUDAcc, Pub_Class.ClsPub.sCLOUDUseName, Pub_Class.ClsPub.sCLOUDPsd, 2052) == false)
+                {
+                    sErrMsg = "生成" + sBillName + "失败！登录失败！";
+                    return false;
+                }
+                string sNumbers = "{\"CreateOrgId\":0,\"Numbers\":[\"" + oMain.HBillNo + "\"]}";
+                string sRe = oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Save", new object[] { sFormId, ForderData })
+                    + "," + oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Submit", new object[] { sFormId, sNumbers })
+                    + "," + oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Audit", new object[] { sFormId, sNumbers });
+                if (sRe.Contains("\"IsSuccess\":false"))
+                {
+                    sErrMsg = "生成" + sBillName + "失败！" + sRe;
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception err)
+            {
+                sErrMsg = "生成" + sBillName + "失败！" + err.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 一行的各列："列名":值
+        /// </summary>
+        private static string Fields(DataRow dr)
+        {
+            string s = "";
+            foreach (DataColumn dc in dr.Table.Columns)
+            {
+                s = s + (s == "" ? "" : ",") + "\"" + dc.ColumnName + "\":" + Pub_Class.ClsPub.isStrNull(dr[dc]);
+            }
+            return s;
+        }
+    }
+}
