@@ -3,12 +3,11 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using BLL;
-using Kingdee.BOS.WebApi.Client;
 using Model;
 using Pub_Class;
 using Xunit;
 using static Tests.PickerDriver;
-using static Tests.ClsKF_PonderationBillMain_TempTests;
+using static Tests.BillSaveDriver;
 
 namespace Tests
 {
@@ -24,77 +23,20 @@ namespace Tests
 
         static ClsKf_POStockInBillTests()
         {
-            Insert("IF_Unit", 101001, "I10PCS", "个I10");
-            Insert("IF_Material", 101002, "I10M1", "螺栓I10", "M8", 101001);
-            Insert("IF_Material", 101003, "I10M2", "螺母I10", "M8", 101001);
-            Insert("IF_Warehouse", 101011, "I10WH", "原料仓I10", false, 101041);
-            Insert("IF_Department", 101031, "I10D", "采购部I10", 101041);
-            Insert("IF_Supplier", 101051, "I10SUP", "五金厂I10", 101041);
-            Insert("Xt_ORGANIZATIONS", 101041, "I10ORG", "本厂I10");
-            foreach (string[] a in new[] { new[] { "101101", "I10POO", "1102" }, new[] { "101102", "I10RCV", "1103" }, new[] { "101103", "I10IN", "1201" },
-                new[] { "101104", "I10RTN", "1104" } })
-            {
-                for (int j = 1; j <= 2; j++)
-                {
-                    Insert("IF_SourceBill", long.Parse(a[0]), j, a[1], a[2], 0, DateTime.Today, 101051, "五金厂I10", 101031, "采购部I10", 101001 + j, 0, "",
-                        10, 0, 101011, "");
-                }
-            }
-            Insert("Gy_Czygl", "I10U1", "I10用户", "", "", 0, 0, 0, "", 0, "", 0, "", 0, "", 0, "", 0, "", 0, "", 0, "", "i10", "pw");
-            Insert("Gy_Czygl", "I10U2", "I10无密码", "", "", 0, 0, 0, "", 0, "", 0, "", 0, "", 0, "", 0, "", 0, "", 0, "", "i10b", "");
+            Source(101101, "I10POO", "1102");
+            Source(101102, "I10RCV", "1103");
+            Source(101103, "I10IN", "1201");
+            Source(101104, "I10RTN", "1104");
         }
 
-        /// <summary>
-        /// Scans the lines of a bill (one barcode each, from source bill lID, entries 1, 2, ...) into the temporary table
-        /// </summary>
         private static T Bill<T>(long lBill, string sSrcNo, long lSrc, string sSrcType, bool bRed = false, string sBatch = "B1") where T : ClsKf_ICStockBillMain, new()
         {
-            string sNo = "I10-" + lBill, sErr = "";
-            for (int j = 1; j <= 2; j++)
-            {
-                Assert.True(new BLL.ClsKF_PonderationBillMain_Temp().set_SavePonderationBillMain_Temp_Source(new Model.ClsKF_PonderationBillMain_Temp { HInterID = lBill,
-                    HBillNo = sNo, HBillType = "1201", HBarCode = sNo + "-" + j, HMaterID = 101001 + j, HQty = j + 2, HBatchNo = sBatch, HMTONo = "MTO" + j,
-                    HWhID = 101011, HSourceInterID = lSrc, HSourceEntryID = j, HSourceBillNo = sSrcNo, HSourceBillType = sSrcType, HRedBlueFlag = bRed,
-                    HSTOCKORGID = 101041 }, ref sErr), sErr);
-            }
-            return new T { HInterID = lBill, HBillNo = sNo, HBillType = "1201", HSupID = 101051, HDeptID = 101031, HORGANIZATIONSNO = "I10ORG" };
+            return BillSaveDriver.Bill<T>(lBill, "1201", sSrcNo, lSrc, sSrcType, bRed, sBatch);
         }
 
-        private static object[] Cells(string sSQL)
-        {
-            return new SQLHelper.ClsCN().RunProcReturn(sSQL, "t").Tables[0].Rows.Cast<DataRow>()
-                .SelectMany(r => r.ItemArray.Select(o => (object)Convert.ToString(o is decimal ? Convert.ToDouble(o) : o))).ToArray();
-        }
-
-        /// <summary>
-        /// CLOUD mode for both bills, the K3 Cloud address and data centre set, user sUser logged in
-        /// </summary>
         private static void Cloud(string sUser, Action a, string sAccID = "I10DC")
         {
-            string sOldUser = ClsPub.CurUserName;
-            ClsPub.CurUserName = sUser;
-            try
-            {
-                With("Kf_POStockInBill_ERPMode", "cloud", "WISE", () => With("Kf_POStockInBackBill_ERPMode", "CLOUD", "WISE",
-                    () => With("WMS_CLOUDUrl", "http://127.0.0.1/k3cloud/", "", () => With("WMS_CLOUDAccID", sAccID, "", a))));
-            }
-            finally
-            {
-                ClsPub.CurUserName = sOldUser;
-            }
-        }
-
-        private static bool Audited(string sFormId, string sNo)
-        {
-            ApiClient oApi = new ApiClient("http://127.0.0.1/k3cloud/");
-            oApi.Login("I10DC", "i10", "pw", 2052);
-            return oApi.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Audit", new object[] { sFormId, "{\"Numbers\":[\"" + sNo + "\"]}" })
-                .Contains("\"IsSuccess\":true");
-        }
-
-        private static string[] Nos(DataSet ds)
-        {
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToString(r["单据号"])).Distinct().ToArray();
+            BillSaveDriver.Cloud(new[] { "Kf_POStockInBill_ERPMode", "Kf_POStockInBackBill_ERPMode" }, sUser, a, sAccID);
         }
 
         [Fact]
