@@ -1,0 +1,11 @@
+using System;
+
+namespace Model
+{
+    /// <summary>
+    /// 委外发料单表头
+    /// </summary>
+    public class ClsKf_EntrustOutBillMain : ClsKf_ICStockBillMain
+    {
+    }
+}
