@@ -184,5 +184,25 @@ namespace DAL
             sRelQty = ClsPub.isDoule(dr["HQty"]);
             return ClsPub.isLong(dr["HCount"]) > 0;
         }
+
+        /// <summary>
+        /// 本单扫入的数量按物料、调出仓库仓位(HSCWhID、HSCSPID)、批次是否都有库存(Kf_ICInventory)；有不够的时返回 false，
+        /// sErrMsg 为第一处不够的物料批次及其库存、扫入数量
+        /// </summary>
+        public bool CheckICInventory_FIFO_Tmp(long HInterID, string HBillType, ref string sErrMsg)
+        {
+            DataTable dt = Cls_S_Xt_BaseBill.Query("select top 1 * from (select t.物料代码, t.HBatchNo, sum(t.HQty) as HQty, (select isnull(sum(i.HQty),0)"
+                + " from Kf_ICInventory i where i.HMaterID=t.HMaterID and i.HWHID=t.HSCWhID and i.HSPID=t.HSCSPID and i.HBatchNo=t.HBatchNo) as HStockQty"
+                + " from h_v_KF_PonderationBillMain_TempDetail t where t.HInterID=@HInterID and t.HBillType=@HBillType"
+                + " group by t.HMaterID, t.物料代码, t.HSCWhID, t.HSCSPID, t.HBatchNo) s where s.HQty>s.HStockQty", P("@HInterID", HInterID),
+                P("@HBillType", HBillType)).Tables[0];
+            if (dt.Rows.Count == 0)
+            {
+                return true;
+            }
+            sErrMsg = "物料[" + ClsPub.isStrNull(dt.Rows[0]["物料代码"]) + "]批次[" + ClsPub.isStrNull(dt.Rows[0]["HBatchNo"]) + "]库存不足！库存数量"
+                + ClsPub.isDoule(dt.Rows[0]["HStockQty"]) + "，扫码数量" + ClsPub.isDoule(dt.Rows[0]["HQty"]);
+            return false;
+        }
     }
 }

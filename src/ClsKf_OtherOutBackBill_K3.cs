@@ -1,0 +1,16 @@
+using System;
+using Model;
+
+namespace BLL
+{
+    public partial class ClsKf_OtherOutBackBill
+    {
+        /// <summary>
+        /// 其他出库单(红字)写入 K3 WISE(其他出库，红字)
+        /// </summary>
+        private bool SaveOtherOutBackBill_K3(ClsKf_ICStockBillMain oMain, string sHSourceType, Pub_Class.ClsXt_SystemParameterMain oSystemParameterMain, ref string sErrMsg)
+        {
+            return new DAL.ClsK3_ICStockBill().AddBill(oMain, 29, -1, ref sErrMsg);
+        }
+    }
+}
