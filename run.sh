@@ -18,15 +18,14 @@ while [ -e /tmp/.X11-unix/X$N ] || [ -e /tmp/.X$N-lock ]; do N=$((N + 1)); done
 Xvfb :$N -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
 PIDS="$PIDS $!"
 export DISPLAY=:$N MONO_IOMAP=all
-if [ -e stubs/SqlServer/SqlServer.csproj ]; then
-    SQLOUT=$(mktemp)
-    mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 0 "$ROOT/db" >"$SQLOUT" &
-    PIDS="$PIDS $!"
-    for i in $(seq 100); do grep -q "^listening" "$SQLOUT" && break; sleep 0.1; done
-    PORT=$(sed -n 's/^listening \([0-9]*\).*/\1/p' "$SQLOUT")
-    [ -n "$PORT" ] || { echo "the SQL Server stand-in did not start"; cat "$SQLOUT"; echo "0 passed, 1 failed"; exit 1; }
-    for INI in */bin/Debug/net48/HXErp.ini; do sed -i "s/^Server=.*/Server=127.0.0.1,$PORT/" "$INI"; done
-fi
+SQLOUT=$(mktemp)
+trap 'kill $PIDS 2>/dev/null; rm -f "$SQLOUT"' EXIT
+mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 0 "$ROOT/db" >"$SQLOUT" &
+PIDS="$PIDS $!"
+for i in $(seq 300); do grep -q "^listening" "$SQLOUT" && break; sleep 0.1; done
+PORT=$(sed -n 's/^listening \([0-9]*\).*/\1/p' "$SQLOUT")
+[ -n "$PORT" ] || { echo "the SQL Server stand-in did not start"; cat "$SQLOUT"; echo "0 passed, 1 failed"; exit 1; }
+for INI in */bin/Debug/net48/HXErp.ini; do sed -i "s/^Server=.*/Server=127.0.0.1,$PORT/" "$INI"; done
 
 case "${1:-test}" in
 test)
