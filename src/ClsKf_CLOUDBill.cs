@@ -17,6 +17,15 @@ namespace BLL
         /// </summary>
         public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sErrMsg)
         {
+            string sHBillNo = "";
+            return SaveBill_CLD(sProcName, sFormId, sEntryKey, oMain, sBillName, ref sHBillNo, ref sErrMsg);
+        }
+
+        /// <summary>
+        /// 同上，sHBillNo 返回 ERP 保存所得的单据号(其后的提交、审核按此单号)
+        /// </summary>
+        public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sHBillNo, ref string sErrMsg)
+        {
             SQLHelper.ClsCN oConn = new SQLHelper.ClsCN();
             try
             {
@@ -48,9 +57,11 @@ namespace BLL
                     sErrMsg = "生成" + sBillName + "失败！登录失败！";
                     return false;
                 }
-                string sNumbers = "{\"CreateOrgId\":0,\"Numbers\":[\"" + oMain.HBillNo + "\"]}";
-                string sRe = oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Save", new object[] { sFormId, ForderData })
-                    + "," + oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Submit", new object[] { sFormId, sNumbers })
+                string sRe = oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Save", new object[] { sFormId, ForderData });
+                int i = sRe.IndexOf("\"Number\":\"");
+                sHBillNo = i < 0 ? oMain.HBillNo : sRe.Substring(i + 10, sRe.IndexOf('"', i + 10) - i - 10);
+                string sNumbers = "{\"CreateOrgId\":0,\"Numbers\":[\"" + sHBillNo + "\"]}";
+                sRe = sRe + "," + oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Submit", new object[] { sFormId, sNumbers })
                     + "," + oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Audit", new object[] { sFormId, sNumbers });
                 if (sRe.Contains("\"IsSuccess\":false"))
                 {
