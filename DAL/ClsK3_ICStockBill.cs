@@ -17,10 +17,18 @@ namespace DAL
         /// </summary>
         public bool AddBill(ClsKf_ICStockBillMain oMain, int FTranType, int FROB, ref string sErrMsg)
         {
+            return AddBill(oMain, oMain, null, FTranType, FROB, ref sErrMsg);
+        }
+
+        /// <summary>
+        /// 同上，但表头(内码、单号、日期、供应商/客户、部门)取自 oHead；sSourceBillNo 不为 null 时只写入本单扫入行中源单号为 sSourceBillNo 的行(多源单时每张源单一张单据)
+        /// </summary>
+        public bool AddBill(ClsKf_ICStockBillMain oMain, ClsKf_ICStockBillMain oHead, string sSourceBillNo, int FTranType, int FROB, ref string sErrMsg)
+        {
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             string sErr = "";
-            DataSet ds = oCn.RunProcReturn("select count(*) from KF_PonderationBillMain_Temp where HInterID=@HInterID and HBillType=@HBillType", "Temp",
-                ref sErr, Params(oMain, FTranType, FROB));
+            DataSet ds = oCn.RunProcReturn("select count(*) from KF_PonderationBillMain_Temp where HInterID=@HInterID and HBillType=@HBillType"
+                + " and (@HAll=1 or HSourceBillNo=@HSourceBillNo)", "Temp", ref sErr, Params(oMain, oHead, sSourceBillNo, FTranType, FROB));
             if (ds == null)
             {
                 sErrMsg = "读取扫码记录失败！" + sErr;
@@ -35,13 +43,14 @@ namespace DAL
             {
                 oCn.BeginTran();
                 oCn.RunProc("insert into ICStockBill (FInterID, FBillNo, FTranType, FDate, FROB, FSupplyID, FDeptID)"
-                    + " values (@HInterID, @HBillNo, @FTranType, @HDate, @FROB, @HSupID, @HDeptID)", Params(oMain, FTranType, FROB));
+                    + " values (@FInterID, @FBillNo, @FTranType, @HDate, @FROB, @HSupID, @HDeptID)", Params(oMain, oHead, sSourceBillNo, FTranType, FROB));
                 oCn.RunProc("insert into ICStockBillEntry (FInterID, FEntryID, FItemID, FAuxPropID, FQty, FBatchNo, FMTONo, FDCStockID, FDCSPID,"
                     + " FSCStockID, FSCSPID, FSourceInterId, FSourceEntryID, FSourceBillNo)"
-                    + " select @HInterID, (select count(*) from KF_PonderationBillMain_Temp p where p.HInterID=t.HInterID and p.HBillType=t.HBillType and p.HItemID<=t.HItemID),"
+                    + " select @FInterID, (select count(*) from KF_PonderationBillMain_Temp p where p.HInterID=t.HInterID and p.HBillType=t.HBillType and p.HItemID<=t.HItemID"
+                    + " and (@HAll=1 or p.HSourceBillNo=t.HSourceBillNo)),"
                     + " t.HMaterID, t.HAuxPropID, t.HQty*@FROB, t.HBatchNo, t.HMTONo, t.HWhID, t.HStockPlaceID, t.HSCWhID, t.HSCSPID, t.HSourceInterID,"
-                    + " t.HSourceEntryID, t.HSourceBillNo from KF_PonderationBillMain_Temp t where t.HInterID=@HInterID and t.HBillType=@HBillType",
-                    Params(oMain, FTranType, FROB));
+                    + " t.HSourceEntryID, t.HSourceBillNo from KF_PonderationBillMain_Temp t where t.HInterID=@HInterID and t.HBillType=@HBillType"
+                    + " and (@HAll=1 or t.HSourceBillNo=@HSourceBillNo)", Params(oMain, oHead, sSourceBillNo, FTranType, FROB));
                 oCn.Commit();
                 return true;
             }
@@ -53,11 +62,23 @@ namespace DAL
             }
         }
 
-        private static SqlParameter[] Params(ClsKf_ICStockBillMain oMain, int FTranType, int FROB)
+        /// <summary>
+        /// 本单(oMain)扫入行的各张源单(按扫入的先后)：源单号 HSourceBillNo 及源单的供应商/客户 HSupID、部门 HDeptID；读取失败时返回 null，原因在 sErrMsg
+        /// </summary>
+        public DataSet GetSourceBills(ClsKf_ICStockBillMain oMain, ref string sErrMsg)
         {
-            return new SqlParameter[] { new SqlParameter("@HInterID", oMain.HInterID), new SqlParameter("@HBillNo", oMain.HBillNo),
-                new SqlParameter("@HBillType", oMain.HBillType), new SqlParameter("@HDate", oMain.HDate), new SqlParameter("@HSupID", oMain.HSupID),
-                new SqlParameter("@HDeptID", oMain.HDeptID), new SqlParameter("@FTranType", FTranType), new SqlParameter("@FROB", FROB) };
+            return new SQLHelper.ClsCN().RunProcReturn("select t.HSourceBillNo, max(isnull(s.HSupID,0)) as HSupID, max(isnull(s.HDeptID,0)) as HDeptID"
+                + " from KF_PonderationBillMain_Temp t left join IF_SourceBill s on s.HInterID=t.HSourceInterID and s.HEntryID=t.HSourceEntryID"
+                + " and s.HBillType=t.HSourceBillType where t.HInterID=@HInterID and t.HBillType=@HBillType group by t.HSourceBillNo order by min(t.HItemID)",
+                "Temp", ref sErrMsg, Params(oMain, oMain, null, 0, 0));
+        }
+
+        private static SqlParameter[] Params(ClsKf_ICStockBillMain oMain, ClsKf_ICStockBillMain oHead, string sSourceBillNo, int FTranType, int FROB)
+        {
+            return new SqlParameter[] { new SqlParameter("@HInterID", oMain.HInterID), new SqlParameter("@FInterID", oHead.HInterID),
+                new SqlParameter("@FBillNo", oHead.HBillNo), new SqlParameter("@HBillType", oMain.HBillType), new SqlParameter("@HDate", oHead.HDate),
+                new SqlParameter("@HSupID", oHead.HSupID), new SqlParameter("@HDeptID", oHead.HDeptID), new SqlParameter("@FTranType", FTranType),
+                new SqlParameter("@FROB", FROB), new SqlParameter("@HAll", sSourceBillNo == null ? 1 : 0), new SqlParameter("@HSourceBillNo", sSourceBillNo ?? "") };
         }
     }
 }

@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using BLL;
+using Model;
+using Xunit;
+using static Tests.PickerDriver;
+using static Tests.BillSaveDriver;
+using static Tests.ClsKF_PonderationBillMain_TempTests;
+
+namespace Tests
+{
+    /// <summary>
+    /// Sales deliveries and returns: the source lists, the save in WISE mode (one bill, or one bill per source bill for the 飞龙
+    /// company) and in CLOUD mode from bills scanned into the temporary table, and the refusal of a wrong source; each test has its own bills.
+    /// </summary>
+    public class ClsKf_SellOutBillTests
+    {
+        private const long Cus1 = 110051, Cus2 = 110052;
+        private readonly ClsKf_SellOutBill oOut = new ClsKf_SellOutBill();
+        private readonly ClsKf_SellOutBackBill oBack = new ClsKf_SellOutBackBill();
+        private string sErr = "";
+
+        static ClsKf_SellOutBillTests()
+        {
+            Insert("IF_Customer", Cus1, "I11C1", "商场I11");
+            Insert("IF_Customer", Cus2, "I11C2", "超市I11");
+            Source(110101, "I11SEO", "1401", Cus1);
+            Source(110102, "I11PICK", "1404", Cus1);
+            Source(110103, "I11SOS", "1402", Cus1);
+            Source(110104, "I11OUT", "1205", Cus1);
+            Source(110105, "I11RET", "1403", Cus1);
+            Source(110106, "I11SEO2", "1401", Cus2);
+        }
+
+        /// <summary>
+        /// A source bill of customer lCus with two lines, one for each material
+        /// </summary>
+        private static void Source(long lID, string sNo, string sType, long lCus)
+        {
+            for (int j = 1; j <= 2; j++)
+            {
+                Insert("IF_SourceBill", lID, j, sNo, sType, 0, DateTime.Today, lCus, "客户I11", Dept, "销售部I11", 101001 + j, 0, "", 10, 0, Wh, "");
+            }
+        }
+
+        private static ClsKf_SellOutBillMain Out(long lBill, string sSrcNo, long lSrc, string sSrcType)
+        {
+            ClsKf_SellOutBillMain oMain = Bill<ClsKf_SellOutBillMain>(lBill, "1205", sSrcNo, lSrc, sSrcType);
+            oMain.HSupID = Cus1;
+            return oMain;
+        }
+
+        private static void Cloud(Action a)
+        {
+            BillSaveDriver.Cloud(new[] { "Kf_SellOutBill_ERPMode", "Kf_SellOutBackBill_ERPMode" }, "I10用户", a);
+        }
+
+        [Fact]
+        public void ListsTheSourceBillsToPickFrom()
+        {
+            string sWhere = " Where 单据号 like 'I11%'";
+            Assert.Equal(new[] { "I11SEO", "I11SEO2" }, Nos(oOut.GetXs_SeOrderBillList(sWhere, ref sErr)).OrderBy(s => s));
+            Assert.Equal(new[] { "I11PICK" }, Nos(oOut.GetXs_SeDownStockBillList(sWhere, ref sErr)));
+            Assert.Equal(new[] { "I11SOS" }, Nos(oOut.GetXs_SeOutStockBillList(sWhere, ref sErr)));
+            Assert.Equal(new[] { "I11OUT" }, Nos(oBack.GetKf_SellOutBillList(sWhere, ref sErr)));
+            Assert.Equal(new[] { "I11RET" }, Nos(oBack.GetXs_SeOutStockBackBillList(sWhere, ref sErr)));
+            Assert.Equal("", sErr);
+        }
+
+        [Fact]
+        public void WiseSavesADeliveryForItsCustomer()
+        {
+            Assert.True(oOut.set_SaveSellOutBill_New(Out(110201, "I11SOS", 110103, "1402"), "1402", ref sErr), sErr);
+            Assert.Equal("保存成功！I10-110201", sErr);
+            Assert.Equal(new object[] { "I10-110201", "21", "1", "110051" }, Cells("select FBillNo, FTranType, FROB, FSupplyID from ICStockBill where FInterID=110201"));
+            Assert.Equal(new object[] { "1", "101002", "3", "I11SOS", "2", "101003", "4", "I11SOS" },
+                Cells("select FEntryID, FItemID, FQty, FSourceBillNo from ICStockBillEntry where FInterID=110201 order by FEntryID"));
+        }
+
+        [Fact]
+        public void WiseSavesOneDeliveryPerSourceBillForFeilongAndRefusesABillWithoutScans()
+        {
+            ClsKf_SellOutBillMain oMain = Out(110202, "I11SEO", 110101, "1401");
+            Model.ClsKF_PonderationBillMain_Temp oLine = new Model.ClsKF_PonderationBillMain_Temp { HInterID = 110202, HBillNo = oMain.HBillNo,
+                HBillType = "1205", HBarCode = "I11-110202-3", HMaterID = Mat1, HQty = 5, HWhID = Wh, HSourceInterID = 110106, HSourceEntryID = 1,
+                HSourceBillNo = "I11SEO2", HSourceBillType = "1401", HSTOCKORGID = Org };
+            Assert.True(new BLL.ClsKF_PonderationBillMain_Temp().set_SavePonderationBillMain_Temp_Source(oLine, ref sErr), sErr);
+            // the K3 bills of a multi-source save take their internal ids from the 1205 counter: within this file's range
+            new SQLHelper.ClsCN().RunProc("delete from Xt_BillID where HBillType='1205'; insert into Xt_BillID (HBillType, HMaxID) values ('1205', 110500)");
+            With("WMS_CampanyName", "飞龙", "", delegate
+            {
+                Assert.True(oOut.set_SaveSellOutBill_New(oMain, "1401", ref sErr), sErr);
+                Assert.Equal("保存成功！I10-110202", sErr);
+                Assert.False(oOut.set_SaveSellOutBill_New(new ClsKf_SellOutBillMain { HInterID = 110203, HBillNo = "I10-110203", HBillType = "1205" }, "1401", ref sErr));
+                Assert.Equal("单据I10-110203没有扫码记录，不能保存！", sErr);
+            });
+            Assert.Empty(Cells("select FInterID from ICStockBill where FInterID in (110202, 110203)"));
+            Assert.Equal(new object[] { "110501", "I11SEO", "21", "110051", "1", "3", "110501", "I11SEO", "21", "110051", "2", "4", "110502", "I11SEO2", "21", "110052", "1", "5" },
+                Cells("select b.FInterID, e.FSourceBillNo, b.FTranType, b.FSupplyID, e.FEntryID, e.FQty from ICStockBillEntry e join ICStockBill b on b.FInterID=e.FInterID"
+                    + " where e.FSourceBillNo like 'I11SEO%' order by e.FSourceBillNo, e.FEntryID"));
+            string[] aNos = Cells("select distinct b.FBillNo from ICStockBill b join ICStockBillEntry e on e.FInterID=b.FInterID where e.FSourceBillNo like 'I11SEO%'")
+                .Cast<string>().ToArray();
+            Assert.Equal(2, aNos.Length);
+            Assert.All(aNos, s => Assert.Matches("^1205[0-9]{6}$", s));
+        }
+
+        [Fact]
+        public void WiseSavesAReturnAsARedDelivery()
+        {
+            Assert.True(oBack.set_SaveSellOutBackBill_New(Bill<ClsKf_ICStockBillMain>(110204, "1247", "I11OUT", 110104, "1205", true), "1205", ref sErr), sErr);
+            Assert.Equal("保存成功！I10-110204", sErr);
+            Assert.Equal(new object[] { "21", "-1" }, Cells("select FTranType, FROB from ICStockBill where FInterID=110204"));
+            Assert.Equal(new object[] { "-3", "-4" }, Cells("select FQty from ICStockBillEntry where FInterID=110204 order by FEntryID"));
+        }
+
+        [Fact]
+        public void CloudSavesSubmitsAndAuditsADeliveryAndAReturnFromAReturnNoticeAndRefusesAnotherSource()
+        {
+            ClsKf_ICStockBillMain oRet = Bill<ClsKf_ICStockBillMain>(110302, "1247", "I11RET", 110105, "1403", true);
+            ClsKf_ICStockBillMain oWrong = Bill<ClsKf_ICStockBillMain>(110303, "1247", "I11OUT", 110104, "1205", true);
+            Cloud(delegate
+            {
+                Assert.True(oOut.set_SaveSellOutBill_New(Out(110301, "I11SEO", 110101, "1401"), "1401", ref sErr), sErr);
+                Assert.Equal("保存成功！I10-110301", sErr);
+                Assert.True(oBack.set_SaveSellOutBackBill_New(oRet, "1403", ref sErr), sErr);
+                Assert.Equal("保存成功！I10-110302", sErr);
+                Assert.False(oBack.set_SaveSellOutBackBill_New(oWrong, "1205", ref sErr));
+                Assert.Equal("错误的源单类型", sErr);
+            });
+            Assert.True(Audited("SAL_OUTSTOCK", "I10-110301") && Audited("SAL_RETURNSTOCK", "I10-110302"));
+            Assert.False(Audited("SAL_RETURNSTOCK", "I10-110303"));
+            Assert.Empty(Cells("select FInterID from ICStockBill where FInterID in (110301, 110302, 110303)"));
+        }
+    }
+}
