@@ -114,22 +114,32 @@ namespace Tests
         }
 
         [Fact]
-        public void CloudSavesSubmitsAndAuditsADeliveryAndAReturnFromAReturnNoticeAndRefusesAnotherSource()
+        public void CloudSavesSubmitsAndAuditsADelivery()
+        {
+            Cloud(delegate
+            {
+                Assert.True(oOut.set_SaveSellOutBill_New(Out(110301, "I11SEO", 110101, "1401"), "1401", ref sErr), sErr);
+                Assert.Equal("保存成功！I10-110301", sErr);
+            });
+            Assert.True(Audited("SAL_OUTSTOCK", "I10-110301"));
+            Assert.Empty(Cells("select FInterID from ICStockBill where FInterID=110301"));
+        }
+
+        [Fact]
+        public void CloudSavesAReturnFromAReturnNoticeAndRefusesAnotherSource()
         {
             ClsKf_ICStockBillMain oRet = Bill<ClsKf_ICStockBillMain>(110302, "1247", "I11RET", 110105, "1403", true);
             ClsKf_ICStockBillMain oWrong = Bill<ClsKf_ICStockBillMain>(110303, "1247", "I11OUT", 110104, "1205", true);
             Cloud(delegate
             {
-                Assert.True(oOut.set_SaveSellOutBill_New(Out(110301, "I11SEO", 110101, "1401"), "1401", ref sErr), sErr);
-                Assert.Equal("保存成功！I10-110301", sErr);
-                Assert.True(oBack.set_SaveSellOutBackBill_New(oRet, "1403", ref sErr), sErr);
-                Assert.Equal("保存成功！I10-110302", sErr);
                 Assert.False(oBack.set_SaveSellOutBackBill_New(oWrong, "1205", ref sErr));
                 Assert.Equal("错误的源单类型", sErr);
+                Assert.True(oBack.set_SaveSellOutBackBill_New(oRet, "1403", ref sErr), sErr);
+                Assert.Equal("保存成功！I10-110302", sErr);
             });
-            Assert.True(Audited("SAL_OUTSTOCK", "I10-110301") && Audited("SAL_RETURNSTOCK", "I10-110302"));
+            Assert.True(Audited("SAL_RETURNSTOCK", "I10-110302"));
             Assert.False(Audited("SAL_RETURNSTOCK", "I10-110303"));
-            Assert.Empty(Cells("select FInterID from ICStockBill where FInterID in (110301, 110302, 110303)"));
+            Assert.Empty(Cells("select FInterID from ICStockBill where FInterID in (110302, 110303)"));
         }
     }
 }
