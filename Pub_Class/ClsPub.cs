@@ -93,7 +93,7 @@ namespace Pub_Class
         }
 
         /// <summary>
-        /// 取某单据类型的下一个内码(不在调用者的事务中)；失败返回 0，错误信息在 sErr
+        /// 取下一个内码(各单据类型共用一个序列，不在调用者的事务中)；失败返回 0，错误信息在 sErr
         /// </summary>
         public static long CreateBillID(string sBillType, ref string sErr)
         {
@@ -103,7 +103,7 @@ namespace Pub_Class
         }
 
         /// <summary>
-        /// 取某单据类型的下一个内码(同 CreateBillID)
+        /// 取下一个内码(同 CreateBillID)
         /// </summary>
         public static long CreateBillID_Prod(string sBillType, ref string sErr)
         {

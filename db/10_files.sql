@@ -1,10 +1,11 @@
--- Attachments (ClsXt_FileCtrl, ClsFile) and the internal ID counters (ClsPub.CreateBillID).
-create table Xt_BillID (HBillType varchar(50) not null primary key, HMaxID bigint not null default 0);
+-- Attachments (ClsXt_FileCtrl, ClsFile) and the internal ID sequence (ClsPub.CreateBillID).
+-- One internal ID sequence for every bill type: the code tells bills apart by their internal ID alone (bill numbers stay per type).
+create table Xt_BillID (HMaxID bigint not null);
+insert into Xt_BillID (HMaxID) values (0);
 go
 create procedure h_p_Xt_CreateBillID @HBillType varchar(50) as
-update Xt_BillID set HMaxID = HMaxID + 1 where HBillType = @HBillType;
-insert into Xt_BillID (HBillType, HMaxID) select @HBillType, 1 where not exists (select 1 from Xt_BillID where HBillType = @HBillType);
-select HMaxID from Xt_BillID where HBillType = @HBillType;
+update Xt_BillID set HMaxID = HMaxID + 1;
+select HMaxID from Xt_BillID;
 go
 create table Xt_FileList (HItemID int identity(1,1), HInterID bigint, HFileSize bigint, HFileType varchar(50), HPath varchar(500),
     HFileName varchar(255), HMaker varchar(50), HMakeDate datetime, HRemark varchar(500), HBillNo varchar(50), HBillType varchar(50));

@@ -79,21 +79,24 @@ namespace Tests
             long lID = 0;
             Assert.True(oFun.get_MaxBillNoAndID(s, ref sNo, ref lID, ref sErr), sErr);
             Assert.Equal(s + "000001", sNo);
-            Assert.Equal(1, lID);
+            long lFirst = lID;
+            // another bill type numbers on its own but takes the next internal ID of the one sequence
+            Assert.True(oFun.get_MaxBillNoAndID(s + "B", ref sNo, ref lID, ref sErr), sErr);
+            Assert.Equal(s + "B000001", sNo);
+            Assert.Equal(lFirst + 1, lID);
 
-            Run("insert into ICStockBill (FInterID,FBillNo,FTranType) values (@p0,@p1,1)", 97990000 + iSeq * 10 + 2, "x");
-            Run("update Xt_BillID set HMaxID=@p0 where HBillType=@p1", 97990000 + iSeq * 10 + 1, s);
+            Run("insert into ICStockBill (FInterID,FBillNo,FTranType) values (@p0,@p1,1)", lFirst + 2, "x" + s);
             Assert.False(oFun.get_MaxBillNoAndID(s, ref sNo, ref lID, ref sErr));
             Assert.Equal("存在重复单据内码或单据号的单据，不允许新增，请退出后重新登录！", sErr);
 
-            Run("insert into ICStockBill (FInterID,FBillNo,FTranType) values (@p0,@p1,1)", 97990000 + iSeq * 10 + 9, s + "000003");
+            Run("insert into ICStockBill (FInterID,FBillNo,FTranType) values (@p0,@p1,1)", -lFirst, s + "000003");
             Assert.False(oFun.get_MaxBillNoAndID(s, ref sNo, ref lID, ref sErr));
-            Assert.Equal(97990000 + iSeq * 10 + 3, lID);
+            Assert.Equal(lFirst + 3, lID);
 
             sErr = "";
             Assert.True(oFun.get_MaxBillNoAndID(s, ref sNo, ref lID, ref sErr), sErr);
             Assert.Equal(s + "000004", sNo);
-            Assert.Equal(97990000 + iSeq * 10 + 4, lID);
+            Assert.Equal(lFirst + 4, lID);
         }
     }
 }

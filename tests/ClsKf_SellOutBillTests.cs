@@ -85,8 +85,8 @@ namespace Tests
                 HBillType = "1205", HBarCode = "I11-110202-3", HMaterID = Mat1, HQty = 5, HWhID = Wh, HSourceInterID = 110106, HSourceEntryID = 1,
                 HSourceBillNo = "I11SEO2", HSourceBillType = "1401", HSTOCKORGID = Org };
             Assert.True(new BLL.ClsKF_PonderationBillMain_Temp().set_SavePonderationBillMain_Temp_Source(oLine, ref sErr), sErr);
-            // the K3 bills of a multi-source save take their internal ids from the 1205 counter: within this file's range
-            new SQLHelper.ClsCN().RunProc("delete from Xt_BillID where HBillType='1205'; insert into Xt_BillID (HBillType, HMaxID) values ('1205', 110500)");
+            // the K3 bills of a multi-source save take the next internal ids of the one sequence
+            long lID = Convert.ToInt64(Cells("select HMaxID from Xt_BillID")[0]);
             With("WMS_CampanyName", "飞龙", "", delegate
             {
                 Assert.True(oOut.set_SaveSellOutBill_New(oMain, "1401", ref sErr), sErr);
@@ -95,7 +95,7 @@ namespace Tests
                 Assert.Equal("单据I10-110203没有扫码记录，不能保存！", sErr);
             });
             Assert.Empty(Cells("select FInterID from ICStockBill where FInterID in (110202, 110203)"));
-            Assert.Equal(new object[] { "110501", "I11SEO", "21", "110051", "1", "3", "110501", "I11SEO", "21", "110051", "2", "4", "110502", "I11SEO2", "21", "110052", "1", "5" },
+            Assert.Equal(new object[] { "" + (lID + 1), "I11SEO", "21", "110051", "1", "3", "" + (lID + 1), "I11SEO", "21", "110051", "2", "4", "" + (lID + 2), "I11SEO2", "21", "110052", "1", "5" },
                 Cells("select b.FInterID, e.FSourceBillNo, b.FTranType, b.FSupplyID, e.FEntryID, e.FQty from ICStockBillEntry e join ICStockBill b on b.FInterID=e.FInterID"
                     + " where e.FSourceBillNo like 'I11SEO%' order by e.FSourceBillNo, e.FEntryID"));
             string[] aNos = Cells("select distinct b.FBillNo from ICStockBill b join ICStockBillEntry e on e.FInterID=b.FInterID where e.FSourceBillNo like 'I11SEO%'")
