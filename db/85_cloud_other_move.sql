@@ -1,12 +1,11 @@
 -- CLOUD 模式的其他入库单、其他出库单、调拨单(BLL.ClsKf_OtherInBill、ClsKf_OtherOutBill、ClsKf_MoveStockBill 的 Save*_CLD，由 BLL.ClsKf_CLOUDBill 构造)：
 -- 由本单扫入临时表 KF_PonderationBillMain_Temp(HInterID、HBillNo)的条码行取出要上传的单据，结果集 0 是表头一行，结果集 1 是表体(每个条码一行)；
--- 列名即字段名，每格是可直接写入 JSON 的值。部门取自条码行的源单(IF_SourceBill)，组织取自条码行的 HSTOCKORGID；代码取自 ERP 基础资料(IF_*)。
+-- 列名即字段名，每格是可直接写入 JSON 的值。部门是单据表头所选的部门(@HDeptID)，组织取自条码行的 HSTOCKORGID；代码取自 ERP 基础资料(IF_*)。
 -- 其他入库单(STK_MISCELLANEOUS)：入库仓库是条码行的 HWhID
-create procedure h_p_Kf_GetOtherInBill_CLD @HInterID bigint, @HBillNo nvarchar(50) as
+create procedure h_p_Kf_GetOtherInBill_CLD @HInterID bigint, @HBillNo nvarchar(50), @HDeptID bigint as
 select top 1 '{"FNumber":"QTRKD01_SYS"}' as FBillTypeID, concat('{"FNumber":"', o.HNumber, '"}') as FStockOrgId, '"GENERAL"' as FStockDirect,
     concat('{"FNumber":"', d.HNumber, '"}') as FDEPTID, '"BD_OwnerOrg"' as FOwnerTypeIdHead, concat('{"FNumber":"', o.HNumber, '"}') as FOwnerIdHead
-from KF_PonderationBillMain_Temp t left join IF_SourceBill s on s.HInterID = t.HSourceInterID and s.HEntryID = t.HSourceEntryID and s.HBillType = t.HSourceBillType
-left join IF_Department d on d.HItemID = s.HDeptID left join Xt_ORGANIZATIONS o on o.HItemID = t.HSTOCKORGID
+from KF_PonderationBillMain_Temp t left join IF_Department d on d.HItemID = @HDeptID left join Xt_ORGANIZATIONS o on o.HItemID = t.HSTOCKORGID
 where t.HInterID = @HInterID and t.HBillNo = @HBillNo order by t.HItemID;
 select concat('{"FNumber":"', m.HNumber, '"}') as FMATERIALID, concat('{"FNumber":"', m.HUnitNumber, '"}') as FUnitID, t.HQty as FQty,
     concat('{"FNumber":"', w.HNumber, '"}') as FSTOCKID, '{"FNumber":"KCZT01_SYS"}' as FSTOCKSTATUSID, concat('{"FNumber":"', t.HBatchNo, '"}') as FLOT,
@@ -16,12 +15,11 @@ left join Xt_ORGANIZATIONS o on o.HItemID = t.HSTOCKORGID
 where t.HInterID = @HInterID and t.HBillNo = @HBillNo order by t.HItemID
 go
 -- 其他出库单(STK_MisDelivery)：出库仓库是条码行的 HWhID；源单为出库申请单(1242)的行关联到它
-create procedure h_p_Kf_GetOtherOutBill_CLD @HInterID bigint, @HBillNo nvarchar(50) as
+create procedure h_p_Kf_GetOtherOutBill_CLD @HInterID bigint, @HBillNo nvarchar(50), @HDeptID bigint as
 select top 1 '{"FNumber":"QTCKD01_SYS"}' as FBillTypeID, concat('{"FNumber":"', o.HNumber, '"}') as FStockOrgId,
     concat('{"FNumber":"', o.HNumber, '"}') as FPickOrgId, '"GENERAL"' as FStockDirect, concat('{"FNumber":"', d.HNumber, '"}') as FDeptId,
     '"BD_OwnerOrg"' as FOwnerTypeIdHead, concat('{"FNumber":"', o.HNumber, '"}') as FOwnerIdHead
-from KF_PonderationBillMain_Temp t left join IF_SourceBill s on s.HInterID = t.HSourceInterID and s.HEntryID = t.HSourceEntryID and s.HBillType = t.HSourceBillType
-left join IF_Department d on d.HItemID = s.HDeptID left join Xt_ORGANIZATIONS o on o.HItemID = t.HSTOCKORGID
+from KF_PonderationBillMain_Temp t left join IF_Department d on d.HItemID = @HDeptID left join Xt_ORGANIZATIONS o on o.HItemID = t.HSTOCKORGID
 where t.HInterID = @HInterID and t.HBillNo = @HBillNo order by t.HItemID;
 select concat('{"FNumber":"', m.HNumber, '"}') as FMaterialId, concat('{"FNumber":"', m.HUnitNumber, '"}') as FUnitID, t.HQty as FQty,
     concat('{"FNumber":"', w.HNumber, '"}') as FStockId, '{"FNumber":"KCZT01_SYS"}' as FStockStatusId, concat('{"FNumber":"', t.HBatchNo, '"}') as FLot,

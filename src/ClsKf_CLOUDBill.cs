@@ -12,25 +12,25 @@ namespace BLL
     public class ClsKf_CLOUDBill
     {
         /// <summary>
-        /// 执行 sProcName HInterID,'HBillNo'(结果集 0 表头一行、1 表体各行，列名即字段名，每格是可直接写入 JSON 的值)，
+        /// 执行 sProcName HInterID,'HBillNo'(bDept 时再加表头部门 HDeptID；结果集 0 表头一行、1 表体各行，列名即字段名，每格是可直接写入 JSON 的值)，
         /// 以 oMain 的单据号、日期和表头各列、表体各列(sEntryKey)构造单据，在表单 sFormId 上保存、提交、审核；失败时原因在 sErrMsg
         /// </summary>
-        public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sErrMsg)
+        public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sErrMsg, bool bDept = false)
         {
             string sHBillNo = "";
-            return SaveBill_CLD(sProcName, sFormId, sEntryKey, oMain, sBillName, ref sHBillNo, ref sErrMsg);
+            return SaveBill_CLD(sProcName, sFormId, sEntryKey, oMain, sBillName, ref sHBillNo, ref sErrMsg, bDept);
         }
 
         /// <summary>
         /// 同上，sHBillNo 返回 ERP 保存所得的单据号(其后的提交、审核按此单号)
         /// </summary>
-        public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sHBillNo, ref string sErrMsg)
+        public static bool SaveBill_CLD(string sProcName, string sFormId, string sEntryKey, ClsKf_ICStockBillMain oMain, string sBillName, ref string sHBillNo, ref string sErrMsg, bool bDept = false)
         {
             SQLHelper.ClsCN oConn = new SQLHelper.ClsCN();
             try
             {
-                DataSet od = oConn.RunProcReturn("exec " + sProcName + " @HInterID,@HBillNo", sProcName, ref Pub_Class.ClsPub.sExeReturnInfo,
-                    new SqlParameter("@HInterID", oMain.HInterID), new SqlParameter("@HBillNo", oMain.HBillNo));
+                DataSet od = oConn.RunProcReturn("exec " + sProcName + " @HInterID,@HBillNo" + (bDept ? ",@HDeptID" : ""), sProcName, ref Pub_Class.ClsPub.sExeReturnInfo,
+                    new SqlParameter("@HInterID", oMain.HInterID), new SqlParameter("@HBillNo", oMain.HBillNo), new SqlParameter("@HDeptID", oMain.HDeptID));
                 if (od == null || od.Tables[0].Rows.Count == 0 || od.Tables[1].Rows.Count == 0)
                 {
                     sErrMsg = "获取子表信息失败！";

@@ -99,6 +99,9 @@ namespace Tests
                 Assert.Equal("保存成功！I10-141303", sErr);
             });
             Assert.True(Audited("STK_MISCELLANEOUS", "I10-141301") && Audited("STK_MisDelivery", "I10-141302") && Audited("STK_MisDelivery", "I10-141303"));
+            // without a source bill the department is the one chosen on the bill
+            Assert.Contains("\"FDEPTID\":{\"FNumber\":\"I10D\"}", Document("STK_MISCELLANEOUS", "I10-141301"));
+            Assert.Contains("\"FDeptId\":{\"FNumber\":\"I10D\"}", Document("STK_MisDelivery", "I10-141303"));
             Assert.Empty(Cells("select FInterID from ICStockBill where FInterID between 141301 and 141303"));
         }
 

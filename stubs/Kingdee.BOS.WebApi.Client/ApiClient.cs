@@ -15,7 +15,7 @@ namespace Kingdee.BOS.WebApi.Client
 {
     public class ApiClient
     {
-        private static readonly HashSet<string> oDocuments = new HashSet<string>();
+        private static readonly Dictionary<string, string> oDocuments = new Dictionary<string, string>();
         private readonly string sServerUrl;
         private bool bLogin;
 
@@ -65,7 +65,7 @@ namespace Kingdee.BOS.WebApi.Client
                                 return Result(false, null, "the document has no Model");
                             }
                             string sNumber = oItem.TryGetProperty("FBillNo", out oItem) ? oItem.ToString() : "";
-                            oDocuments.Add(sFormId + "|" + sNumber);
+                            oDocuments[sFormId + "|" + sNumber] = sData;
                             return Result(true, sNumber, null);
                         }
                         if (oRoot.ValueKind != JsonValueKind.Object || !oRoot.TryGetProperty("Numbers", out oItem) || oItem.GetArrayLength() == 0)
@@ -74,7 +74,7 @@ namespace Kingdee.BOS.WebApi.Client
                         }
                         foreach (JsonElement oNumber in oItem.EnumerateArray())
                         {
-                            if (!oDocuments.Contains(sFormId + "|" + oNumber))
+                            if (!oDocuments.ContainsKey(sFormId + "|" + oNumber))
                             {
                                 return Result(false, oNumber.ToString(), sFormId + " " + oNumber + " was not saved");
                             }
