@@ -225,6 +225,11 @@ namespace DAL
         public ClsGy_MaterTrait_View() : base("Gy_MaterTrait", "物料特性") { }
     }
 
+    public class ClsGy_MaterType_View : ClsBase_View<ClsGy_Base_Model>
+    {
+        public ClsGy_MaterType_View() : base("Gy_MaterType", "物料类型") { }
+    }
+
     public class ClsGy_Material_View : ClsBase_View<ClsGy_Material_Model>
     {
         public ClsGy_Material_View() : base("Gy_Material", "物料") { }

@@ -44,6 +44,7 @@ create table Gy_Leave (HItemID bigint not null primary key, HNumber nvarchar(50)
 create table Gy_Maintain (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100));
 create table Gy_MateNumRelation (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100));
 create table Gy_MaterTrait (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100));
+create table Gy_MaterType (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100));
 create table Gy_Material (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100), HModel nvarchar(100), HUnitID bigint, HSubjoin nvarchar(100), HColor nvarchar(50));
 create table Gy_Model (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100));
 create table Gy_MouldFileMain (HItemID bigint not null primary key, HNumber nvarchar(50), HName nvarchar(100));

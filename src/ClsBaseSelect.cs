@@ -8,7 +8,7 @@ namespace BLL
         #region 获得单行文本框内的信息
         public static void SetTextByMaterType(TextBox txt)
         {
-            DAL.ClsGy_UnitGroup_View omodel = new DAL.ClsGy_UnitGroup_View();
+            DAL.ClsGy_MaterType_View omodel = new DAL.ClsGy_MaterType_View();
             if (omodel.RefreshView())
             {
                 txt.Text = omodel.oModel.HName;

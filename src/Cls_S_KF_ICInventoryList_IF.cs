@@ -94,7 +94,7 @@ namespace BLL
                 string sErrorInfo = ex.Message;
                
             }
-            return true;
+            return false;
 
         }
         #endregion
@@ -142,7 +142,7 @@ namespace BLL
             {
                 string sErrorInfo = ex.Message;
             }
-            return true;
+            return false;
 
         }
         #endregion

@@ -87,7 +87,7 @@ namespace BLL
             {
                 string sErrorInfo = ex.Message;
             }
-            return true;
+            return false;
 
         }
         #endregion
@@ -135,7 +135,7 @@ namespace BLL
             {
                 string sErrorInfo = ex.Message;
             }
-            return true;
+            return false;
 
         }
         #endregion

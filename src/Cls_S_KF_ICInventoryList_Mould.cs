@@ -85,7 +85,7 @@ namespace BLL
 		{
 			string sErrorInfo = ex.Message;
 		}
-			return true;
+			return false;
 		  
     }
     #endregion

@@ -34,6 +34,7 @@ namespace Tests
             Insert("Gy_AreaSet", 95111, "I5A1", "东区I5");
             Insert("Gy_Process", 95121, "I5P1", "切割I5", 7);
             Insert("Gy_Process", 95122, "I5P2", "切边I5", 8);
+            Insert("Gy_MaterType", 95131, "I5MT1", "原材料I5");
         }
 
         [Fact]
@@ -48,6 +49,10 @@ namespace Tests
             Drive(() => ClsBaseSelect.SetTextByAreaSet(txtArea), Choose("I5A1", true));
             Assert.Equal("东区I5", txtArea.Text);
             Assert.Equal("95111", txtArea.Tag);
+
+            TextBox txtType = new TextBox();
+            Drive(() => ClsBaseSelect.SetTextByMaterType(txtType), Choose("I5MT1"));
+            Assert.Equal("原材料I5", txtType.Text);
         }
 
         [Fact]
