@@ -40,17 +40,19 @@ namespace BLL
         {
             try
             { 
-                SqlConnection  sqlCon=new SqlConnection(_sqlConnection);  //实例化sql连接
+                using (SqlConnection sqlCon = new SqlConnection(_sqlConnection))  //实例化sql连接
+                {
 
-                sqlCon.Open();
+                    sqlCon.Open();
 
-                byte[] imgByteArray = FileToByteArray(sPath);
-                //利用Insert命令,把文件以二进制方式插入到表中
-                SqlCommand cmdInsertImg = new SqlCommand("  INSERT INTO " + table + "(" + fieldName + ") VALUES (@FileName," + sNo.ToString () + ",@FileList," + sSize.ToString() + ")", sqlCon);
-                cmdInsertImg.Parameters.AddWithValue("@FileName", (object)sName ?? string.Empty);
-                cmdInsertImg.Parameters.AddWithValue("@FileList", imgByteArray); //把文件信息放置在Sql语句参数列表中
-                cmdInsertImg.ExecuteNonQuery();
-                sqlCon.Close();
+                    byte[] imgByteArray = FileToByteArray(sPath);
+                    //利用Insert命令,把文件以二进制方式插入到表中
+                    SqlCommand cmdInsertImg = new SqlCommand("  INSERT INTO " + table + "(" + fieldName + ") VALUES (@FileName," + sNo.ToString () + ",@FileList," + sSize.ToString() + ")", sqlCon);
+                    cmdInsertImg.Parameters.AddWithValue("@FileName", (object)sName ?? string.Empty);
+                    cmdInsertImg.Parameters.AddWithValue("@FileList", imgByteArray); //把文件信息放置在Sql语句参数列表中
+                    cmdInsertImg.ExecuteNonQuery();
+                    sqlCon.Close();
+                }
 
             }
             catch (Exception err)
@@ -77,17 +79,19 @@ namespace BLL
             {
 
 
-                SqlConnection sqlCon = new SqlConnection(_sqlConnection);  //实例化sql连接
+                using (SqlConnection sqlCon = new SqlConnection(_sqlConnection))  //实例化sql连接
+                {
 
-                sqlCon.Open();
+                    sqlCon.Open();
 
-                byte[] imgByteArray = FileToByteArray(sPath);
-                //利用Insert命令,把文件以二进制方式插入到表中
-                SqlCommand cmdInsertImg = new SqlCommand("  INSERT INTO " + table + "(" + fieldName + ") VALUES (" + HInterID .ToString ()+ "," + HEntryID.ToString() + ",@FileList,@FilePath)", sqlCon);
-                cmdInsertImg.Parameters.AddWithValue("@FileList", imgByteArray); //把文件信息放置在Sql语句参数列表中
-                cmdInsertImg.Parameters.AddWithValue("@FilePath", (object)sPath ?? string.Empty);
-                cmdInsertImg.ExecuteNonQuery();
-                sqlCon.Close();
+                    byte[] imgByteArray = FileToByteArray(sPath);
+                    //利用Insert命令,把文件以二进制方式插入到表中
+                    SqlCommand cmdInsertImg = new SqlCommand("  INSERT INTO " + table + "(" + fieldName + ") VALUES (" + HInterID .ToString ()+ "," + HEntryID.ToString() + ",@FileList,@FilePath)", sqlCon);
+                    cmdInsertImg.Parameters.AddWithValue("@FileList", imgByteArray); //把文件信息放置在Sql语句参数列表中
+                    cmdInsertImg.Parameters.AddWithValue("@FilePath", (object)sPath ?? string.Empty);
+                    cmdInsertImg.ExecuteNonQuery();
+                    sqlCon.Close();
+                }
 
 
             }
@@ -133,11 +137,14 @@ namespace BLL
             {
                 bytes = (byte[])sdr[fieldName]; //获取读取到的二进制文件
             }
-            System.IO.FileInfo info = new System.IO.FileInfo(FileName);
-            System.IO.FileStream fileStream = info.Create();
+            if (bytes != null)
+            {
+                System.IO.FileInfo info = new System.IO.FileInfo(FileName);
+                System.IO.FileStream fileStream = info.Create();
 
-            fileStream.Write(bytes, 0, bytes.Length);
-            fileStream.Close();
+                fileStream.Write(bytes, 0, bytes.Length);
+                fileStream.Close();
+            }
             sdr.Close();
             sqlCon.Close();
         }

@@ -86,17 +86,19 @@ namespace  BLL
         public bool LoadUpImage(long sHFileID,string sSafeFileName, string sPath)
         {
             try{
-                SqlConnection cn = new SqlConnection(_sqlConnection);
-                cn.Open();
-                byte[] bImgData;
-                bImgData = FileToByteArray(sPath);
+                using (SqlConnection cn = new SqlConnection(_sqlConnection))
+                {
+                    cn.Open();
+                    byte[] bImgData;
+                    bImgData = FileToByteArray(sPath);
 
-                SqlCommand myCmd = new SqlCommand("  INSERT INTO  HX_TELDERIXFile..Gy_SOPFile (HFileID,HFileName,HFileSize,HFile,HUpTime) VALUES (" + sHFileID.ToString() + ",@HFileName,0,@FileList,getdate())", cn);
-                myCmd.Parameters.AddWithValue("@HFileName", sSafeFileName ?? "");
-                SqlParameter oraImgParam;
-                oraImgParam = myCmd.Parameters.AddWithValue("@FileList", bImgData);
-                myCmd.ExecuteNonQuery();    
-                cn.Close();
+                    SqlCommand myCmd = new SqlCommand("  INSERT INTO  HX_TELDERIXFile..Gy_SOPFile (HFileID,HFileName,HFileSize,HFile,HUpTime) VALUES (" + sHFileID.ToString() + ",@HFileName,0,@FileList,getdate())", cn);
+                    myCmd.Parameters.AddWithValue("@HFileName", sSafeFileName ?? "");
+                    SqlParameter oraImgParam;
+                    oraImgParam = myCmd.Parameters.AddWithValue("@FileList", bImgData);
+                    myCmd.ExecuteNonQuery();    
+                    cn.Close();
+                }
              }
                 catch(Exception)
             {
@@ -166,19 +168,21 @@ namespace  BLL
         {
             try
             {
-                SqlConnection cn = new SqlConnection(_sqlConnection);
-                cn.Open();
-                byte[] bImgData;
-                bImgData = FileToByteArray(sPath);
+                using (SqlConnection cn = new SqlConnection(_sqlConnection))
+                {
+                    cn.Open();
+                    byte[] bImgData;
+                    bImgData = FileToByteArray(sPath);
 
-                SqlCommand myCmd = new SqlCommand("  INSERT INTO  OA_Accessories (FFileID,FMainType,FPath,FFileSize,FFileName,FFile,FUpMan) VALUES (" + iFileID.ToString() + "," + iMainType.ToString() + ",@FPath," + sSize.ToString() + ",@FFileName,@FileList,@FUpMan)", cn);
-                myCmd.Parameters.AddWithValue("@FPath", sPath ?? "");
-                myCmd.Parameters.AddWithValue("@FFileName", sFileName ?? "");
-                myCmd.Parameters.AddWithValue("@FUpMan", sUpMan ?? "");
-                SqlParameter oraImgParam;
-                oraImgParam = myCmd.Parameters.AddWithValue("@FileList", bImgData);
-                myCmd.ExecuteNonQuery();
-                cn.Close();
+                    SqlCommand myCmd = new SqlCommand("  INSERT INTO  OA_Accessories (FFileID,FMainType,FPath,FFileSize,FFileName,FFile,FUpMan) VALUES (" + iFileID.ToString() + "," + iMainType.ToString() + ",@FPath," + sSize.ToString() + ",@FFileName,@FileList,@FUpMan)", cn);
+                    myCmd.Parameters.AddWithValue("@FPath", sPath ?? "");
+                    myCmd.Parameters.AddWithValue("@FFileName", sFileName ?? "");
+                    myCmd.Parameters.AddWithValue("@FUpMan", sUpMan ?? "");
+                    SqlParameter oraImgParam;
+                    oraImgParam = myCmd.Parameters.AddWithValue("@FileList", bImgData);
+                    myCmd.ExecuteNonQuery();
+                    cn.Close();
+                }
             }
             catch(Exception)
             {
@@ -191,21 +195,23 @@ namespace  BLL
         {
             try
             {
-                SqlConnection cn = new SqlConnection(_sqlConnection);
-                cn.Open();
-                byte[] bImgData;
-                bImgData = FileToByteArray(sPath);
+                using (SqlConnection cn = new SqlConnection(_sqlConnection))
+                {
+                    cn.Open();
+                    byte[] bImgData;
+                    bImgData = FileToByteArray(sPath);
 
-                SqlCommand myCmd = new SqlCommand("  INSERT INTO  oa_PicBill (MainID,sPath,picsize,sFileName,pic,operator,ROperator,isread,Status,LoadDate,HBillStatus) VALUES (" + iFileID.ToString()  + ",@sPath," + sSize.ToString() + ",@sFileName,@FileList2,@operator,@ROperator,0,'',@LoadDate,'" + HBillStatus + "')", cn);
-                myCmd.Parameters.AddWithValue("@sPath", sPath ?? "");
-                myCmd.Parameters.AddWithValue("@sFileName", sFileName ?? "");
-                myCmd.Parameters.AddWithValue("@operator", sUpMan ?? "");
-                myCmd.Parameters.AddWithValue("@ROperator", ROperator ?? "");
-                myCmd.Parameters.AddWithValue("@LoadDate", LoadDate ?? "");
-                SqlParameter oraImgParam;
-                oraImgParam = myCmd.Parameters.AddWithValue("@FileList2", bImgData);
-                myCmd.ExecuteNonQuery();
-                cn.Close();
+                    SqlCommand myCmd = new SqlCommand("  INSERT INTO  oa_PicBill (MainID,sPath,picsize,sFileName,pic,operator,ROperator,isread,Status,LoadDate,HBillStatus) VALUES (" + iFileID.ToString()  + ",@sPath," + sSize.ToString() + ",@sFileName,@FileList2,@operator,@ROperator,0,'',@LoadDate,'" + HBillStatus + "')", cn);
+                    myCmd.Parameters.AddWithValue("@sPath", sPath ?? "");
+                    myCmd.Parameters.AddWithValue("@sFileName", sFileName ?? "");
+                    myCmd.Parameters.AddWithValue("@operator", sUpMan ?? "");
+                    myCmd.Parameters.AddWithValue("@ROperator", ROperator ?? "");
+                    myCmd.Parameters.AddWithValue("@LoadDate", LoadDate ?? "");
+                    SqlParameter oraImgParam;
+                    oraImgParam = myCmd.Parameters.AddWithValue("@FileList2", bImgData);
+                    myCmd.ExecuteNonQuery();
+                    cn.Close();
+                }
             }
             catch (Exception)
             {
@@ -267,22 +273,24 @@ namespace  BLL
         {
             try
             {
-                SqlConnection cn = new SqlConnection(_sqlConnection);
-                cn.Open();
-                byte[] bImgData;
-                bImgData = FileToByteArray(PicPath);
+                using (SqlConnection cn = new SqlConnection(_sqlConnection))
+                {
+                    cn.Open();
+                    byte[] bImgData;
+                    bImgData = FileToByteArray(PicPath);
 
-                SqlCommand myCmd = new SqlCommand("  INSERT INTO  oa_picturebill (FFileSize,PicName,PicType,PicPath,LoadDate,Remark,YF_CmpolderMainID,YF_CmpolderSubID,YF_CmpolderType,ParentID,BbNumber,FFile,BbID,LoadMan) VALUES (" + FFileSize.ToString()  + ",@PicName,@PicType,@PicPath,@LoadDate,@Remark,0,0,''," + ParentID.ToString() + ",'',@FileList,0,@LoadMan)", cn);
-                myCmd.Parameters.AddWithValue("@PicName", PicName ?? "");
-                myCmd.Parameters.AddWithValue("@PicType", PicType ?? "");
-                myCmd.Parameters.AddWithValue("@PicPath", PicPath ?? "");
-                myCmd.Parameters.AddWithValue("@LoadDate", LoadDate ?? "");
-                myCmd.Parameters.AddWithValue("@Remark", Remark ?? "");
-                myCmd.Parameters.AddWithValue("@LoadMan", sLoadMan ?? "");
-                SqlParameter oraImgParam;
-                oraImgParam = myCmd.Parameters.AddWithValue("@FileList", bImgData);
-                myCmd.ExecuteNonQuery();
-                cn.Close();
+                    SqlCommand myCmd = new SqlCommand("  INSERT INTO  oa_picturebill (FFileSize,PicName,PicType,PicPath,LoadDate,Remark,YF_CmpolderMainID,YF_CmpolderSubID,YF_CmpolderType,ParentID,BbNumber,FFile,BbID,LoadMan) VALUES (" + FFileSize.ToString()  + ",@PicName,@PicType,@PicPath,@LoadDate,@Remark,0,0,''," + ParentID.ToString() + ",'',@FileList,0,@LoadMan)", cn);
+                    myCmd.Parameters.AddWithValue("@PicName", PicName ?? "");
+                    myCmd.Parameters.AddWithValue("@PicType", PicType ?? "");
+                    myCmd.Parameters.AddWithValue("@PicPath", PicPath ?? "");
+                    myCmd.Parameters.AddWithValue("@LoadDate", LoadDate ?? "");
+                    myCmd.Parameters.AddWithValue("@Remark", Remark ?? "");
+                    myCmd.Parameters.AddWithValue("@LoadMan", sLoadMan ?? "");
+                    SqlParameter oraImgParam;
+                    oraImgParam = myCmd.Parameters.AddWithValue("@FileList", bImgData);
+                    myCmd.ExecuteNonQuery();
+                    cn.Close();
+                }
 
              }
             catch(Exception)
@@ -319,7 +327,7 @@ namespace  BLL
             byte[] bImgData = null;
             if (oRead.Read())
             {
-                bImgData = (byte[])oRead[sFieldName];
+                bImgData = oRead[sFieldName] as byte[];
 
             }
             if (bImgData == null)
@@ -346,7 +354,7 @@ namespace  BLL
             byte[] bImgData = null;
             if (oRead.Read())
             {
-                bImgData = (byte[])oRead[sFieldName];
+                bImgData = oRead[sFieldName] as byte[];
 
             }
             if (bImgData == null)
@@ -373,7 +381,7 @@ namespace  BLL
             byte[] bImgData = null;
             if (oRead.Read())
             {
-                bImgData = (byte[])oRead[sFieldName];
+                bImgData = oRead[sFieldName] as byte[];
 
             }
             if (bImgData == null)
@@ -400,7 +408,7 @@ namespace  BLL
             byte[] bImgData = null;
             if (oRead.Read())
             {
-                bImgData = (byte[])oRead[sFieldName];
+                bImgData = oRead[sFieldName] as byte[];
             }
             if (bImgData == null)
             {
@@ -427,7 +435,7 @@ namespace  BLL
             byte[] bImgData = null;
             if (oRead.Read())
             {
-                bImgData = (byte[])oRead[sFieldName];
+                bImgData = oRead[sFieldName] as byte[];
 
             }
             if (bImgData == null)

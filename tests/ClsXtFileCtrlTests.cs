@@ -153,6 +153,8 @@ namespace Tests
             Assert.True(oFile.Insert_File("Xt_Accessories", "HInterID,HBillType,HFile,HBillNo", 660003, 2, sIn, ref sErr), sErr);
             oFile.Get_File("select HFile from Xt_Accessories where HInterID=660003", "HFile", sOut);
             Assert.Equal(File.ReadAllBytes(sIn), File.ReadAllBytes(sOut));
+            oFile.Get_File("select HFile from Xt_Accessories where HInterID=660009", "HFile", sOut);
+            Assert.Equal(File.ReadAllBytes(sIn), File.ReadAllBytes(sOut));
             Assert.False(oFile.Insert_File("Gy_SOPFile", "HFileName,HFileID,HFile,HFileSize", "x", 1, 1, "/no/such/file", ref sErr));
             Assert.NotEqual("", sErr);
         }
