@@ -58,6 +58,11 @@ namespace BLL
                     return false;
                 }
                 string sRe = oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Save", new object[] { sFormId, ForderData });
+                if (sRe.Contains("\"IsSuccess\":false"))
+                {
+                    sErrMsg = "生成" + sBillName + "失败！" + sRe;
+                    return false;
+                }
                 int i = sRe.IndexOf("\"Number\":\"");
                 sHBillNo = i < 0 ? oMain.HBillNo : sRe.Substring(i + 10, sRe.IndexOf('"', i + 10) - i - 10);
                 string sNumbers = "{\"CreateOrgId\":0,\"Numbers\":[\"" + sHBillNo + "\"]}";

@@ -181,6 +181,11 @@ namespace BLL
                 {
                     string result1 = client.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Save",
                         new object[] { "SUB_RETURNMTRL", sPush });//保存
+                    if (result1.Contains("\"IsSuccess\":false"))
+                    {
+                        sErrMsg = "生成采购退料单失败！" + result1;
+                        return false;
+                    }
                     string sPara = "{\"CreateOrgId\":0,\"Numbers\":[\"" + oMain.HBillNo + "\"]}";
 
                     string result2 = client.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Submit",

@@ -250,6 +250,11 @@ namespace BLL
                 if (oSeesion.Login(laccId, Pub_Class.ClsPub.sCLOUDUseName, Pub_Class.ClsPub.sCLOUDPsd, 2052) == true)
                 {
                     string sSaveRe = oSeesion.Execute<string>("Kingdee.BOS.WebApi.ServicesStub.DynamicFormService.Save", new object[] { "PUR_MRB", ForderData });
+                    if (sSaveRe.Contains("\"IsSuccess\":false"))
+                    {
+                        sErrMsg = "生成采购退料单失败！" + sSaveRe;
+                        return false;
+                    }
                     #region 提交
                     string jsonData1 = "{\"CreateOrgId\":0,\"Numbers\":[\"" + oMain.HBillNo + "\"]}";
 
