@@ -974,7 +974,7 @@ namespace BLL
         {
             DAL.ClsGy_Currency_View oDataComClass = new DAL.ClsGy_Currency_View();
 
-            if (oDataComClass.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'or HExchangeRate like '%" + SqlText(txt2.Text) + "%')", x, y))
+            if (oDataComClass.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'" + (txt2.Text == "" ? "" : " or HExchangeRate like '%" + SqlText(txt2.Text) + "%'") + ")", x, y))
             {
                 txt.Text = oDataComClass.oModel.HName;
                 txt.Tag = oDataComClass.oModel.HItemID.ToString();

@@ -54,7 +54,7 @@ namespace BLL
         public static void SetTextByCurrency(TextBox txt, TextBox txt2, int x, int y)
         {
             ClsIF_Currency_View oView = new ClsIF_Currency_View();
-            if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'or HExchangeRate like '%" + SqlText(txt2.Text) + "%')", x, y))
+            if (oView.RefreshViewDownMenu(" and ( HName like '%" + SqlText(txt.Text) + "%' or HNumber like '%" + SqlText(txt.Text) + "%'" + (txt2.Text == "" ? "" : " or HExchangeRate like '%" + SqlText(txt2.Text) + "%'") + ")", x, y))
             {
                 txt.Text = oView.oModel.HName;
                 txt.Tag = oView.oModel.HItemID.ToString();

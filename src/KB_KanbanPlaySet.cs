@@ -116,6 +116,7 @@ namespace BLL
         {
             // The layout is saved before closing so the next open restores it.
             ClsPub.SaveGridView( grdMain, this.Name, Pub_Class.ClsPub.AppPath );
+            CloseAllKanban();
             Close();
             return;
         }

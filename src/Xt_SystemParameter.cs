@@ -623,6 +623,7 @@ namespace BLL
                 oXForm .sHKey = sKey ;
                 oXForm.ShowDialog();
             }
+            oXForm.Dispose();
         }
 
     }
