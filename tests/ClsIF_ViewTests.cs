@@ -14,17 +14,17 @@ namespace Tests
     {
         static ClsIF_ViewTests()
         {
-            Insert("IF_Employee", 96501, "I6RE1", "赵六I6", 96591);
-            Insert("IF_Unit", 96511, "I6RU1", "套I6");
-            Insert("IF_Material", 96521, "I6RM1", "齿轮I6", "Z20", 96511);
-            Insert("IF_Source", 96531, "I6RS1", "本公司I6");
-            Insert("IF_Warehouse", 96541, "I6RWH1", "半成品仓I6", true, 96701);
-            Insert("IF_StockPlace", 96551, "I6RSP1", "C01I6", 96541, 0, 96701);
-            Insert("IF_Customer", 96561, "I6RC1", "华北客户I6");
-            Insert("IF_Group", 96571, "I6RG1", "早班组I6");
-            Insert("IF_Process", 96581, "I6RP1", "磨削I6");
-            Insert("IF_Supplier", 96591, "I6RSU1", "齿轮厂I6", 96701);
-            Insert("Xt_ORGANIZATIONS", 96701, "I6ORG1", "华东事业部I6");
+            Insert("IF_Employee", 96501, "IFDRE1", "赵六IFD", 96591);
+            Insert("IF_Unit", 96511, "IFDRU1", "套IFD");
+            Insert("IF_Material", 96521, "IFDRM1", "齿轮IFD", "Z20", 96511);
+            Insert("IF_Source", 96531, "IFDRS1", "本公司IFD");
+            Insert("IF_Warehouse", 96541, "IFDRWH1", "半成品仓IFD", true, 96701);
+            Insert("IF_StockPlace", 96551, "IFDRSP1", "C01IFD", 96541, 0, 96701);
+            Insert("IF_Customer", 96561, "IFDRC1", "华北客户IFD");
+            Insert("IF_Group", 96571, "IFDRG1", "早班组IFD");
+            Insert("IF_Process", 96581, "IFDRP1", "磨削IFD");
+            Insert("IF_Supplier", 96591, "IFDRSU1", "齿轮厂IFD", 96701);
+            Insert("Xt_ORGANIZATIONS", 96701, "IFDORG1", "华东事业部IFD");
         }
 
         [Fact]
@@ -32,28 +32,28 @@ namespace Tests
         {
             string sErr = "";
             DataSet ds = new ClsIF_Employee_View().GetList(" and HGroupID=96591", ref sErr);
-            Assert.Equal("I6RE1", ds.Tables[0].Rows[0]["HNumber"]);
-            Assert.Equal("赵六I6", new ClsIF_Employee_View().GetInfoByID(96501, ref sErr).HName);
+            Assert.Equal("IFDRE1", ds.Tables[0].Rows[0]["HNumber"]);
+            Assert.Equal("赵六IFD", new ClsIF_Employee_View().GetInfoByID(96501, ref sErr).HName);
 
             Model.ClsGy_Material_Model oMater = new ClsIF_Material_View().GetInfoByID(96521, ref sErr);
-            Assert.Equal(new object[] { "齿轮I6", "Z20", 96511L, "I6RU1", "套I6" }, new object[] { oMater.HName, oMater.HModel, oMater.HUnitID, oMater.HUnitNumber, oMater.HUnitName });
+            Assert.Equal(new object[] { "齿轮IFD", "Z20", 96511L, "IFDRU1", "套IFD" }, new object[] { oMater.HName, oMater.HModel, oMater.HUnitID, oMater.HUnitNumber, oMater.HUnitName });
 
             ClsIF_Source_View oSource = new ClsIF_Source_View();
-            Assert.Equal(96531, oSource.GetInfoByNumber("I6RS1", ref sErr).HItemID);
-            Assert.Equal("I6RS1", oSource.GetInfoByName("本公司I6", ref sErr).HNumber);
-            Assert.Equal("本公司I6", oSource.GetInfoByID(96531, ref sErr).HName);
+            Assert.Equal(96531, oSource.GetInfoByNumber("IFDRS1", ref sErr).HItemID);
+            Assert.Equal("IFDRS1", oSource.GetInfoByName("本公司IFD", ref sErr).HNumber);
+            Assert.Equal("本公司IFD", oSource.GetInfoByID(96531, ref sErr).HName);
 
             Assert.True(new ClsIF_Warehouse_View().GetInfoByID(96541, ref sErr).HIsStockMgr);
             ClsIF_StockPlace_View oSP = new ClsIF_StockPlace_View();
             Model.ClsGy_StockPlace_Model oPlace = oSP.GetInfoByID(96551, 96541, ref sErr);
-            Assert.Equal(new object[] { "C01I6", 96541L, "I6RWH1", "半成品仓I6" }, new object[] { oPlace.HName, oPlace.HWHID, oPlace.HWhNumber, oPlace.HWhName });
-            Assert.Equal("I6RSP1", oSP.GetInfoByID(96551, ref sErr).HNumber);
-            Assert.Equal("C01I6", oSP.GetInfoByID(96551, 96541, 96701).Tables[0].Rows[0]["HName"]);
+            Assert.Equal(new object[] { "C01IFD", 96541L, "IFDRWH1", "半成品仓IFD" }, new object[] { oPlace.HName, oPlace.HWHID, oPlace.HWhNumber, oPlace.HWhName });
+            Assert.Equal("IFDRSP1", oSP.GetInfoByID(96551, ref sErr).HNumber);
+            Assert.Equal("C01IFD", oSP.GetInfoByID(96551, 96541, 96701).Tables[0].Rows[0]["HName"]);
 
-            Assert.Equal("华北客户I6", new ClsIF_Customer_View().GetInfoByID(96561, ref sErr).HName);
-            Assert.Equal("早班组I6", new ClsIF_Group_View().GetInfoByID(96571, ref sErr).HName);
-            Assert.Equal("磨削I6", new ClsIF_Process_View().GetInfoByID(96581, ref sErr).HName);
-            Assert.Equal("齿轮厂I6", new ClsIF_Supplier_View().GetList(" and HUSEORGID=96701", ref sErr).Tables[0].Rows[0]["HName"]);
+            Assert.Equal("华北客户IFD", new ClsIF_Customer_View().GetInfoByID(96561, ref sErr).HName);
+            Assert.Equal("早班组IFD", new ClsIF_Group_View().GetInfoByID(96571, ref sErr).HName);
+            Assert.Equal("磨削IFD", new ClsIF_Process_View().GetInfoByID(96581, ref sErr).HName);
+            Assert.Equal("齿轮厂IFD", new ClsIF_Supplier_View().GetList(" and HUSEORGID=96701", ref sErr).Tables[0].Rows[0]["HName"]);
             Assert.Equal("", sErr);
         }
 
@@ -62,7 +62,7 @@ namespace Tests
         {
             string sErr = "";
             Assert.Null(new ClsIF_Customer_View().GetInfoByID(96999, ref sErr));
-            Assert.Null(new ClsIF_Source_View().GetInfoByNumber("I6NONE", ref sErr));
+            Assert.Null(new ClsIF_Source_View().GetInfoByNumber("IFDNONE", ref sErr));
             ClsIF_StockPlace_View oSP = new ClsIF_StockPlace_View();
             Assert.Null(oSP.GetInfoByID(96551, 96999, ref sErr));
             Assert.Null(oSP.GetInfoByID(96551, 96541, 96999));
@@ -83,11 +83,11 @@ namespace Tests
         {
             string sErr = "";
             ClsIF_ORGANIZATIONS_View oOrg = new ClsIF_ORGANIZATIONS_View();
-            Assert.Equal(96701, oOrg.get_ORGANIZATIONSIDByName("华东事业部I6", ref sErr));
-            Assert.Equal("I6ORG1", oOrg.get_ORGANIZATIONSNOByName("华东事业部I6", ref sErr));
-            Assert.Contains(oOrg.get_ORGANIZATIONSList(ref sErr).Tables[0].Rows.Cast<DataRow>(), dr => (string)dr["HNumber"] == "I6ORG1");
-            Assert.Equal(-1, oOrg.get_ORGANIZATIONSIDByName("I6 no such centre", ref sErr));
-            Assert.Equal("", oOrg.get_ORGANIZATIONSNOByName("I6 no such centre", ref sErr));
+            Assert.Equal(96701, oOrg.get_ORGANIZATIONSIDByName("华东事业部IFD", ref sErr));
+            Assert.Equal("IFDORG1", oOrg.get_ORGANIZATIONSNOByName("华东事业部IFD", ref sErr));
+            Assert.Contains(oOrg.get_ORGANIZATIONSList(ref sErr).Tables[0].Rows.Cast<DataRow>(), dr => (string)dr["HNumber"] == "IFDORG1");
+            Assert.Equal(-1, oOrg.get_ORGANIZATIONSIDByName("IFD no such centre", ref sErr));
+            Assert.Equal("", oOrg.get_ORGANIZATIONSNOByName("IFD no such centre", ref sErr));
             Assert.Equal("", sErr);
         }
     }

@@ -16,25 +16,25 @@ namespace Tests
 
         static ClsSc_PackBillTests()
         {
-            Insert("Gy_Material", 915101, "P15M1", "箱装P15", "", 0, "", "");
+            Insert("Gy_Material", 915101, "PAKM1", "箱装PAK", "", 0, "", "");
         }
 
         private static T Line<T>(T o, long lID, string sCode) where T : Model.ClsSc_PackBillSub
         {
             o.HInterID = lID;
             o.HBarCode = sCode;
-            o.HPackBarCode = "P15BOX" + lID;
+            o.HPackBarCode = "PAKBOX" + lID;
             o.HMaterID = 915101;
             o.HQty = 2;
-            o.HMaker = "P15";
+            o.HMaker = "PAK";
             return o;
         }
 
         private static T Head<T>(T o, long lID) where T : Model.ClsSc_PackBillMain
         {
             o.HInterID = lID;
-            o.HBillNo = "P15-" + lID;
-            o.HMaker = "P15";
+            o.HBillNo = "PAK-" + lID;
+            o.HMaker = "PAK";
             return o;
         }
 
@@ -81,19 +81,19 @@ namespace Tests
         {
             Assert.False(Submit(sKind, lID));
             Assert.Equal("没有暂存的条码，不能提交！", sErr);
-            Assert.True(Stage(sKind, lID, "P15A" + lID), sErr);
-            Assert.True(Stage(sKind, lID, "P15B" + lID), sErr);
-            Assert.True(Stage(sKind, lID + 10, "P15C" + lID), sErr);
-            Assert.Equal(new object[] { "P15A" + lID, "P15BOX" + lID, "箱装P15", "P15B" + lID, "P15BOX" + lID, "箱装P15" },
+            Assert.True(Stage(sKind, lID, "PAKA" + lID), sErr);
+            Assert.True(Stage(sKind, lID, "PAKB" + lID), sErr);
+            Assert.True(Stage(sKind, lID + 10, "PAKC" + lID), sErr);
+            Assert.Equal(new object[] { "PAKA" + lID, "PAKBOX" + lID, "箱装PAK", "PAKB" + lID, "PAKBOX" + lID, "箱装PAK" },
                 Cells(Staged(sKind, lID, " order by HItemID"), "HBarCode,HPackBarCode,物料名称"));
-            Assert.Equal(new object[] { "P15B" + lID }, Cells(Staged(sKind, lID, " and HBarCode like '%B%'"), "HBarCode"));
+            Assert.Equal(new object[] { "PAKB" + lID }, Cells(Staged(sKind, lID, " and HBarCode like '%B%'"), "HBarCode"));
 
             Assert.True(Submit(sKind, lID), sErr);
             Assert.Empty(Staged(sKind, lID, "").Tables[0].Rows);
             Assert.Single(Staged(sKind, lID + 10, "").Tables[0].Rows);
             DataSet ds = new SQLHelper.ClsCN().RunProcReturn("select m.HBillNo, s.HBarCode, s.HQty from Sc_Pack" + sKind + "BillMain m join Sc_Pack" + sKind
                 + "BillSub s on s.HInterID=m.HInterID where m.HInterID=" + lID + " order by s.HItemID", "t");
-            Assert.Equal(new object[] { "P15-" + lID, "P15A" + lID, "2", "P15-" + lID, "P15B" + lID, "2" }, Cells(ds, "HBillNo,HBarCode,HQty"));
+            Assert.Equal(new object[] { "PAK-" + lID, "PAKA" + lID, "2", "PAK-" + lID, "PAKB" + lID, "2" }, Cells(ds, "HBillNo,HBarCode,HQty"));
             Assert.False(Submit(sKind, lID));
             Assert.Equal("没有暂存的条码，不能提交！", sErr);
         }

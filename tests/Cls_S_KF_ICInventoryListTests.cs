@@ -19,15 +19,15 @@ namespace Tests
 
         static Cls_S_KF_ICInventoryListTests()
         {
-            PickerDriver.Insert("Gy_Material", 160001, "I16M1", "钢板I16", "2mm", 0, "", "");
-            PickerDriver.Insert("Gy_Material", 160002, "I16M2", "铜管I16", "", 0, "", "");
-            PickerDriver.Insert("Gy_Warehouse", 160011, "I16WH1", "原料仓I16", true);
-            PickerDriver.Insert("Gy_Warehouse", 160012, "I16WH2", "成品仓I16", false);
-            PickerDriver.Insert("Gy_StockPlace", 160021, "I16SP1", "一号位I16", 160011, 0);
-            PickerDriver.Insert("Gy_StockPlace", 160022, "I16SP2", "二号位I16", 160011, 0);
-            Stock(160001, 160011, 160021, "I16B1", 7, "I16MTO1");
-            Stock(160002, 160011, 160022, "I16B2", 0, "");
-            Stock(160001, 160012, 0, "I16B3", 0, "");
+            PickerDriver.Insert("Gy_Material", 160001, "INVM1", "钢板INV", "2mm", 0, "", "");
+            PickerDriver.Insert("Gy_Material", 160002, "INVM2", "铜管INV", "", 0, "", "");
+            PickerDriver.Insert("Gy_Warehouse", 160011, "INVWH1", "原料仓INV", true);
+            PickerDriver.Insert("Gy_Warehouse", 160012, "INVWH2", "成品仓INV", false);
+            PickerDriver.Insert("Gy_StockPlace", 160021, "INVSP1", "一号位INV", 160011, 0);
+            PickerDriver.Insert("Gy_StockPlace", 160022, "INVSP2", "二号位INV", 160011, 0);
+            Stock(160001, 160011, 160021, "INVB1", 7, "INVMTO1");
+            Stock(160002, 160011, 160022, "INVB2", 0, "");
+            Stock(160001, 160012, 0, "INVB3", 0, "");
         }
 
         private static void Stock(long lMat, long lWh, long lSp, string sBatch, long lAux, string sMTONo)
@@ -83,12 +83,12 @@ namespace Tests
         {
             Cls_S_KF_ICInventoryList oList = new Cls_S_KF_ICInventoryList();
             bool bPicked;
-            Pick(oList.Refresh, out bPicked, false, "I16B1", "I16B3");
+            Pick(oList.Refresh, out bPicked, false, "INVB1", "INVB3");
             Assert.True(bPicked);
             List<BillSelect> l = oList.oBillSelectColl.OrderBy(o => o.BatchNo).ToList();
             Assert.Equal(2, l.Count);
-            AssertStock(l[0], 160001, 160011, 160021, "I16B1");
-            AssertStock(l[1], 160001, 160012, 0, "I16B3");
+            AssertStock(l[0], 160001, 160011, 160021, "INVB1");
+            AssertStock(l[1], 160001, 160012, 0, "INVB3");
         }
 
         [Fact]
@@ -96,13 +96,13 @@ namespace Tests
         {
             Cls_S_KF_ICInventoryList_IF oList = new Cls_S_KF_ICInventoryList_IF();
             bool bPicked;
-            List<string> lShown = Pick(() => oList.Refresh(" and HWHID=160011"), out bPicked, false, "I16B1");
-            Assert.Equal(new[] { "I16B1", "I16B2" }, lShown);
+            List<string> lShown = Pick(() => oList.Refresh(" and HWHID=160011"), out bPicked, false, "INVB1");
+            Assert.Equal(new[] { "INVB1", "INVB2" }, lShown);
             Assert.True(bPicked);
             BillSelect o = Assert.Single(oList.oBillSelectColl);
-            AssertStock(o, 160001, 160011, 160021, "I16B1");
+            AssertStock(o, 160001, 160011, 160021, "INVB1");
             Assert.Equal(7, o.HAuxPropID);
-            Assert.Equal("I16MTO1", o.BillNo);
+            Assert.Equal("INVMTO1", o.BillNo);
             Assert.Equal(dProduce, DateTime.Parse(o.HProduceDate));
             Assert.Equal(dExpiry, DateTime.Parse(o.HExpiryDate));
         }
@@ -112,10 +112,10 @@ namespace Tests
         {
             Cls_S_KF_ICInventoryList_K3 oList = new Cls_S_KF_ICInventoryList_K3();
             bool bPicked;
-            List<string> lShown = Pick(() => oList.Refresh(" and 物料代码='I16M1'"), out bPicked, true, "I16B3");
-            Assert.Equal(new[] { "I16B1", "I16B3" }, lShown);
+            List<string> lShown = Pick(() => oList.Refresh(" and 物料代码='INVM1'"), out bPicked, true, "INVB3");
+            Assert.Equal(new[] { "INVB1", "INVB3" }, lShown);
             Assert.True(bPicked);
-            AssertStock(Assert.Single(oList.oBillSelectColl), 160001, 160012, 0, "I16B3");
+            AssertStock(Assert.Single(oList.oBillSelectColl), 160001, 160012, 0, "INVB3");
         }
 
         [Fact]
@@ -124,9 +124,9 @@ namespace Tests
             Cls_S_KF_ICInventoryList_Mould oList = new Cls_S_KF_ICInventoryList_Mould();
             oList.sKeyCol = "HMaterID";
             bool bPicked;
-            Pick(oList.Refresh, out bPicked, false, "I16B2");
+            Pick(oList.Refresh, out bPicked, false, "INVB2");
             Assert.True(bPicked);
-            AssertStock(Assert.Single(oList.oBillSelectColl), 160002, 160011, 160022, "I16B2");
+            AssertStock(Assert.Single(oList.oBillSelectColl), 160002, 160011, 160022, "INVB2");
         }
 
         [Fact]
@@ -134,11 +134,11 @@ namespace Tests
         {
             Cls_S_KF_ICInventoryList oList = new Cls_S_KF_ICInventoryList();
             bool bPicked;
-            Pick(oList.Refresh, out bPicked, true, "I16B1");
+            Pick(oList.Refresh, out bPicked, true, "INVB1");
             Assert.True(bPicked);
-            Stock(160002, 160012, 0, "I16B4", 0, "");
+            Stock(160002, 160012, 0, "INVB4", 0, "");
             List<string> lShown = Pick(oList.Refresh, out bPicked, false);
-            Assert.Contains("I16B4", lShown);
+            Assert.Contains("INVB4", lShown);
             Assert.False(bPicked);
             Assert.Empty(oList.oBillSelectColl);
         }

@@ -31,14 +31,14 @@ namespace Tests
 
         static XtUserNewTests()
         {
-            Insert("Xt_ORGANIZATIONS", 97001, "I7ORG", "总部I7");
-            Insert("IF_Employee", 97011, "I7E1", "张三I7", 0);
-            Insert("IF_Employee", 97012, "I7E2", "李四I7", 0);
-            Insert("IF_User", 97021, "I7K1", "K3管理员I7");
-            Insert("IF_Department", 97031, "I7D1", "仓储部I7", 97001);
-            Insert("IF_Warehouse", 97041, "I7W1", "原料仓I7", true, 97001);
-            Insert("IF_Warehouse", 97042, "I7W2", "成品仓I7", true, 97001);
-            Insert("IF_Supplier", 97051, "I7S1", "五金厂I7", 97001);
+            Insert("Xt_ORGANIZATIONS", 97001, "USRORG", "总部USR");
+            Insert("IF_Employee", 97011, "USRE1", "张三USR", 0);
+            Insert("IF_Employee", 97012, "USRE2", "李四USR", 0);
+            Insert("IF_User", 97021, "USRK1", "K3管理员USR");
+            Insert("IF_Department", 97031, "USRD1", "仓储部USR", 97001);
+            Insert("IF_Warehouse", 97041, "USRW1", "原料仓USR", true, 97001);
+            Insert("IF_Warehouse", 97042, "USRW2", "成品仓USR", true, 97001);
+            Insert("IF_Supplier", 97051, "USRS1", "五金厂USR", 97001);
         }
 
         public XtUserNewTests()
@@ -128,7 +128,7 @@ namespace Tests
         {
             Roles("r1", "r2");
             Open(ClsPub.Enum_InputMode.in_Increased, null);
-            Assert.Equal("总部I7", Text("cmbHOrgID"));
+            Assert.Equal("总部USR", Text("cmbHOrgID"));
             Assert.Equal((iGroup + 1) + "-r1" + s + "," + (iGroup + 2) + "-r2" + s, Items("LbNo"));
             Type("txtCzybm", s);
             Type("txtCzymc", "名" + s);
@@ -136,15 +136,15 @@ namespace Tests
             Type("txtCzyyz", "pw1");
             Select("LbNo", (iGroup + 2) + "-r2" + s);
             Click(frm, "cmdLeft");
-            Pick("cmdHEmpID", "I7E1");
-            Pick("cmdHK3UserID", "I7K1");
-            Pick("cmdHKeeperID", "I7E2");
-            Pick("cmdHSecManagerID", "I7E1");
-            Pick("cmdHSellManID", "I7E2");
-            Pick("cmdHDeptID", "I7D1");
-            Pick("cmdHWhID", "I7W1");
-            Pick("cmdHSCWH", "I7W2");
-            Pick("cmdHSupID", "I7S1");
+            Pick("cmdHEmpID", "USRE1");
+            Pick("cmdHK3UserID", "USRK1");
+            Pick("cmdHKeeperID", "USRE2");
+            Pick("cmdHSecManagerID", "USRE1");
+            Pick("cmdHSellManID", "USRE2");
+            Pick("cmdHDeptID", "USRD1");
+            Pick("cmdHWhID", "USRW1");
+            Pick("cmdHSCWH", "USRW2");
+            Pick("cmdHSupID", "USRS1");
             Type("txtHCloudUserName", "云" + s);
             Save("* 新增成功！");
 
@@ -152,7 +152,7 @@ namespace Tests
             Assert.Equal(ClsPub.StrToPsd("pw1"), r["Czmm"]);
             Assert.Equal("97011,97021,97012,97011,97012,97031,97041,97042,97051,97001", string.Join(",",
                 new[] { "HEmpID", "HK3UserID", "HKeeperID", "HSecManagerID", "HSellManID", "HDeptID", "HWhID", "HSCWHID", "HSupID", "HUSEORGID" }.Select(c => r[c].ToString())));
-            Assert.Equal("李四I7|张三I7|仓储部I7|原料仓I7|成品仓I7|五金厂I7|内部账号|云" + s, string.Join("|",
+            Assert.Equal("李四USR|张三USR|仓储部USR|原料仓USR|成品仓USR|五金厂USR|内部账号|云" + s, string.Join("|",
                 new[] { "HKeeper", "HSecManager", "HDept", "HWHName", "HSCWHName", "HSupName", "HUserType", "HCloudUserName" }.Select(c => r[c].ToString())));
             Assert.Equal((iGroup + 2).ToString(), StoredRoles(s));
             // ready for the next user
@@ -195,14 +195,14 @@ namespace Tests
             Pick("cmdHWhID", "none");
             Pick("cmdHSCWH", "none");
             Assert.Empty(lMsg);
-            Pick("cmdHWhID", "I7W1");
-            Pick("cmdHSCWH", "I7W1");
+            Pick("cmdHWhID", "USRW1");
+            Pick("cmdHSCWH", "USRW1");
             Assert.Equal("调入仓库不能与对应仓库相同！", lMsg.Last());
-            Assert.Equal("原料仓I7|", Text("txtHWhID") + "|" + Text("txtHSCWH"));
-            Pick("cmdHSCWH", "I7W2");
-            Pick("cmdHWhID", "I7W2");
+            Assert.Equal("原料仓USR|", Text("txtHWhID") + "|" + Text("txtHSCWH"));
+            Pick("cmdHSCWH", "USRW2");
+            Pick("cmdHWhID", "USRW2");
             Assert.Equal("对应仓库不能与调入仓库相同！", lMsg.Last());
-            Assert.Equal("|成品仓I7", Text("txtHWhID") + "|" + Text("txtHSCWH"));
+            Assert.Equal("|成品仓USR", Text("txtHWhID") + "|" + Text("txtHSCWH"));
         }
 
         [Fact]
@@ -211,21 +211,21 @@ namespace Tests
             Roles("r1", "r2", "r3");
             User(s, "HEmpID=97011,HK3UserID=97021,HDeptID=97031,HWhID=97041,HSupID=97099,HUSEORGID=97001,HUserType='供应商账号'", iGroup + 1, iGroup + 2);
             Open(ClsPub.Enum_InputMode.Modify, s);
-            Assert.Equal("名" + s + "|张三I7|K3管理员I7|仓储部I7|原料仓I7|||总部I7|供应商账号", string.Join("|",
+            Assert.Equal("名" + s + "|张三USR|K3管理员USR|仓储部USR|原料仓USR|||总部USR|供应商账号", string.Join("|",
                 new[] { "txtCzymc", "txtHEmpID", "txtHK3UserID", "txtHDeptID", "txtHWhID", "txtHSCWH", "txtHSupID", "cmbHOrgID", "cmbHUserType" }.Select(Text)));
             Assert.True(Get<TextBox>(frm, "txtCzybm").ReadOnly);
             Assert.Equal((iGroup + 1) + "-r1" + s + "," + (iGroup + 2) + "-r2" + s, Items("LbYes"));
             Assert.Equal((iGroup + 3) + "-r3" + s, Items("LbNo"));
 
             Type("txtCzymc", "改" + s);
-            Pick("cmdHSCWH", "I7W2");
+            Pick("cmdHSCWH", "USRW2");
             Select("LbYes", (iGroup + 1) + "-r1" + s);
             Click(frm, "cmdRight");
             Select("LbNo", (iGroup + 3) + "-r3" + s);
             Click(frm, "cmdLeft");
             Save("* 修改成功！");
             DataRow r = Stored(s);
-            Assert.Equal("改" + s + "|97011|97042|成品仓I7|0|" + ClsPub.StrToPsd("pw"), string.Join("|",
+            Assert.Equal("改" + s + "|97011|97042|成品仓USR|0|" + ClsPub.StrToPsd("pw"), string.Join("|",
                 new[] { "Czymc", "HEmpID", "HSCWHID", "HSCWHName", "HSupID", "Czmm" }.Select(c => r[c].ToString())));
             Assert.Equal((iGroup + 2) + "," + (iGroup + 3), StoredRoles(s));
         }
