@@ -48,7 +48,7 @@ namespace BLL
                     byte[] imgByteArray = FileToByteArray(sPath);
                     //利用Insert命令,把文件以二进制方式插入到表中
                     SqlCommand cmdInsertImg = new SqlCommand("  INSERT INTO " + table + "(" + fieldName + ") VALUES (@FileName," + sNo.ToString () + ",@FileList," + sSize.ToString() + ")", sqlCon);
-                    cmdInsertImg.Parameters.AddWithValue("@FileName", (object)sName ?? string.Empty);
+                    cmdInsertImg.Parameters.AddWithValue("@FileName", sName ?? string.Empty);
                     cmdInsertImg.Parameters.AddWithValue("@FileList", imgByteArray); //把文件信息放置在Sql语句参数列表中
                     cmdInsertImg.ExecuteNonQuery();
                     sqlCon.Close();
@@ -88,7 +88,7 @@ namespace BLL
                     //利用Insert命令,把文件以二进制方式插入到表中
                     SqlCommand cmdInsertImg = new SqlCommand("  INSERT INTO " + table + "(" + fieldName + ") VALUES (" + HInterID .ToString ()+ "," + HEntryID.ToString() + ",@FileList,@FilePath)", sqlCon);
                     cmdInsertImg.Parameters.AddWithValue("@FileList", imgByteArray); //把文件信息放置在Sql语句参数列表中
-                    cmdInsertImg.Parameters.AddWithValue("@FilePath", (object)sPath ?? string.Empty);
+                    cmdInsertImg.Parameters.AddWithValue("@FilePath", sPath ?? string.Empty);
                     cmdInsertImg.ExecuteNonQuery();
                     sqlCon.Close();
                 }

@@ -34,12 +34,12 @@ namespace BLL
             ref string sBillNo, ref Int64 sInterID, ref string sErrMsg)
         {
             SQLHelper.ClsCN Cn = new SQLHelper.ClsCN();
-            DAL.ClsGy_BarCodeBill_View Workcenterview = new DAL.ClsGy_BarCodeBill_View();
+            DAL.ClsGy_BarCodeBill_View sView_Bar = new DAL.ClsGy_BarCodeBill_View();
             try
             {
                 // A barcode the barcode view does not know is rejected as invalid before any
                 // procedure runs.
-                if (Workcenterview.GetInfoByNumber_View(sCPCode))
+                if (sView_Bar.GetInfoByNumber_View(sCPCode))
                 {
                     DataSet Ds = Cn.RunProcReturn(string.Format("exec h_p_Sc_AssemblyBill_CPBarCode '{0}'", SqlText(sCPCode)), "h_p_Sc_AssemblyBill_CPBarCode");
                     // A null data set or an empty first table produces a generic unknown-error
@@ -103,10 +103,10 @@ namespace BLL
         public bool Get_Assembly_PJBarCode(string sPJCode, string sCPCode, Int64 sInterID, string sBillNo,string sMaker,Int64 HWorkerID ,string HSNNumber ,ref string sErrMsg)
         {
             SQLHelper.ClsCN Cn = new SQLHelper.ClsCN();
-            DAL.ClsGy_BarCodeBill_View Workcenterview = new DAL.ClsGy_BarCodeBill_View();
+            DAL.ClsGy_BarCodeBill_View sView_Bar = new DAL.ClsGy_BarCodeBill_View();
             try
             {
-                if (Workcenterview.GetInfoByNumber_View(sPJCode))
+                if (sView_Bar.GetInfoByNumber_View(sPJCode))
                 {
                     // This check runs only after the barcode is found in the view, so an unknown
                     // barcode is reported as invalid first.

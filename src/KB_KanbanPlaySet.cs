@@ -87,9 +87,9 @@ namespace BLL
                  // of rows, and a save stores no more rows than that.
                  for (int i = 0; i < oDataSet.Tables[0].Rows.Count; i++)
                  {
-                     grdMain.Rows[i].Cells[1].Value = ClsPub.isLong(oDataSet.Tables[0].Rows[i]["HSNO"]);
-                     grdMain.Rows[i].Cells[2].Value = ClsPub.isStrNull(oDataSet.Tables[0].Rows[i]["HKanBanName"]);
-                     grdMain.Rows[i].Cells[3].Value = ClsPub.isLong(oDataSet.Tables[0].Rows[i]["HDisplayTimes"]);
+                     grdMain.Rows[i].Cells[HSnoCol].Value = ClsPub.isLong(oDataSet.Tables[0].Rows[i]["HSNO"]);
+                     grdMain.Rows[i].Cells[HKanBanNameCol].Value = ClsPub.isStrNull(oDataSet.Tables[0].Rows[i]["HKanBanName"]);
+                     grdMain.Rows[i].Cells[HDisplayTimesCol].Value = ClsPub.isLong(oDataSet.Tables[0].Rows[i]["HDisplayTimes"]);
                  }
             }
             catch (Exception ex)
